@@ -613,6 +613,9 @@ namespace Dbasic
 				htControls[ctrlname] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
 				CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls[ctrlname]] = ctrlname;
 				CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls[ctrlname], ctrlname);
+				htControls["__main_desktop"] = new ControlEvents.ControlEvents((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","io.first"));
+				CEnhancedObject.htShemotAzamim[htControls["__main_desktop"]] = "__main_desktop";
+				CEnhancedObject.AddEventsForUnknownControls(htControls["__main_desktop"], "__main_desktop");
 				__main_game_start();
 				return "";
 			}
@@ -1289,6 +1292,7 @@ namespace Dbasic
 					((System.IDisposable)((ControlEvents.ControlEvents)(htControls["__main_desktop"]))).Dispose();
 				}
 				__main_speaker.stopSounds();
+				var__io_letters = "true";
 				__io_inputline("play_again");
 				Other.Sound(System.IO.Path.Combine(b4pdir, "wongame.wav"));
 				return "";
@@ -2078,6 +2082,7 @@ namespace Dbasic
 						string local = str2 = ((string[])var__main_teeth)[(int)(str4 == "" ? 0 : Convert.ToDouble(str4, cul))];
 						if (LCompareEqual(local == null ? "" : str2, "1"))
 						{
+							var__main_pliars = str4;
 							__main_make_hole();
 							return "";
 						}

@@ -1,12 +1,13 @@
 // Replacement for the hssNET sound library: sounds played on numbered channels, on System.Media.SoundPlayer.
 using System.Collections.Generic;
 using System.Media;
+using System.Threading;
 
 namespace hssNET
 {
 	public class Speaker
 	{
-		private List<SoundPlayer> channels = new List<SoundPlayer>();
+		private List<Playback> channels = new List<Playback>();
 
 		public void open(uint rate, uint bits, bool stereo, uint buffer, uint channelCount)
 		{
@@ -14,22 +15,20 @@ namespace hssNET
 
 		public int playSound(string sound)
 		{
-			SoundPlayer player = new SoundPlayer(sound);
-			player.Play();
-			channels.Add(player);
+			channels.Add(new Playback(sound));
 			return channels.Count - 1;
 		}
 
-		public SoundPlayer channel(int number)
+		public Playback channel(int number)
 		{
 			return channels[number];
 		}
 
 		public void stopSounds()
 		{
-			foreach (SoundPlayer player in channels)
+			foreach (Playback playback in channels)
 			{
-				player.Stop();
+				playback.Stop();
 			}
 			channels.Clear();
 		}
@@ -37,6 +36,34 @@ namespace hssNET
 		public void close()
 		{
 			stopSounds();
+		}
+	}
+
+	// A sound playing on a channel.
+	public class Playback
+	{
+		private SoundPlayer player;
+
+		private ManualResetEvent stopped = new ManualResetEvent(false);
+
+		internal Playback(string file)
+		{
+			player = new SoundPlayer(file);
+			player.Play();
+		}
+
+		// Repeats until stopped; the pause keeps a device that plays at once (the null output here) from spinning.
+		internal void Loop()
+		{
+			Thread thread = new Thread(delegate() { while (!stopped.WaitOne(250)) player.PlaySync(); });
+			thread.IsBackground = true;
+			thread.Start();
+		}
+
+		internal void Stop()
+		{
+			stopped.Set();
+			player.Stop();
 		}
 	}
 
@@ -57,13 +84,13 @@ namespace hssNET
 
 	public class Channel1
 	{
-		public SoundPlayer Value;
+		public Playback Value;
 
 		public bool LoopChannel
 		{
 			set
 			{
-				if (value) Value.PlayLooping();
+				if (value) Value.Loop();
 			}
 		}
 	}

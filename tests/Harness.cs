@@ -77,7 +77,7 @@ public class Harness : IDisposable
 			}
 			Thread.Sleep(50);
 		}
-		throw new TimeoutException("waited " + seconds + " s in vain");
+		throw new TimeoutException("waited " + seconds + " s in vain ");
 	}
 
 	// Answers the message box of that caption, and returns its text.
@@ -172,7 +172,7 @@ public class Harness : IDisposable
 	{
 		if (thread.IsAlive)
 		{
-			Post(() => Program.CloseProgram());
+			Post(() => Program.mainForm.Close());
 			thread.Join(TimeSpan.FromSeconds(20));
 		}
 	}
