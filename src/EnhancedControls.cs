@@ -151,6 +151,10 @@ namespace Dbasic.EnhancedControls
 			{
 				main.CEnhancedObject.RunSub(closeSub, name, null);
 			}
+			if (main.quitFlag)
+			{
+				return;
+			}
 			if (cancelClose || this != main.mainForm)
 			{
 				e.Cancel = true;

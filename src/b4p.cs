@@ -1464,11 +1464,10 @@ namespace Dbasic
 			try
 			{
 				str = (var__updater_f.Length - 1).ToString(cul);
-				while (!(var__updater_f[(int)(str == "" ? 0 : Convert.ToDouble(str, cul))].ToString(cul) == "\\"))
+				while (!(var__updater_f[(int)(str == "" ? 0 : Convert.ToDouble(str, cul))].ToString(cul) == System.IO.Path.DirectorySeparatorChar.ToString()))
 				{
 					str = ((str == "" ? 0 : Convert.ToDouble(str, cul)) - 1).ToString(cul);
 				}
-				str = ((str == "" ? 0 : Convert.ToDouble(str, cul)) - 1).ToString(cul);
 				return Other.SubString(var__updater_f, 0, (int)(str == "" ? 0 : Convert.ToDouble(str, cul)));
 			}
 			catch (Exception ex)
@@ -2408,6 +2407,7 @@ namespace Dbasic
 							return "";
 						}
 						retrying = true;
+						intDlTemp =1;
 					}
 					else if (err__updater_getdown == 2)
 					{
@@ -3016,8 +3016,23 @@ namespace Dbasic
 			}
 		}
 		
+		private string __updater_closefeatures_click()
+		{
+			try
+			{
+				__updater_features.close();
+				return "";
+			}
+			catch (Exception ex)
+			{
+				ShowError(ex, "__updater_closefeatures_click");
+				return "";
+			}
+		}
+		
 		private void initialize()
 		{
+			htSubs.Add("__updater_closefeatures_click",new del0(__updater_closefeatures_click));
 			htSubs.Add("__emailer_cancelmessage_click",new del0(__emailer_cancelmessage_click));
 			htSubs.Add("__main_turn_it",new del0(__main_turn_it));
 			htSubs.Add("__io_sendmessage_click",new del0(__io_sendmessage_click));

@@ -84,7 +84,7 @@ public class Harness : IDisposable
 	public string Answer(string caption, DialogResult result)
 	{
 		Form box = Wait(() => Forms().FirstOrDefault(f => !(f is CEnhancedForm) && f.Text == caption && f.Visible));
-		string text = (string)box.Invoke((Func<string>)(() => string.Join("\n", box.Controls.Cast<Control>().Select(c => c.Text))));
+		string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
 		box.BeginInvoke((Action)(() => box.DialogResult = result));
 		Wait(() => !Forms().Contains(box));
 		return text;

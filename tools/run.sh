@@ -18,7 +18,7 @@ case "${1:-}" in
 test)
 	dotnet build tests/tests.csproj -c Release -v q -nologo
 	cd tests/bin/Release/net48
-	xvfb-run -a mono xunit.console.exe tests.dll -noshadow | awk '{ print } /Total: / { gsub(",", ""); n = $3 - $5 - $7 - $9; f = $5 + $7 } END { print "tests: " n " passed, " f " failed" }'
+	timeout 1200 xvfb-run -a mono xunit.console.exe tests.dll -noshadow | awk '{ print } /Total: / { gsub(",", ""); n = $3 - $5 - $7 - $9; f = $5 + $7 } END { print "tests: " n " passed, " f " failed" }'
 	;;
 start)
 	dotnet build src/crock.csproj -c Release -v q -nologo
