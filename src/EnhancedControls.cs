@@ -223,9 +223,12 @@ namespace Dbasic.EnhancedControls
 			{
 				return;
 			}
+			// A sub may let another key in (DoEvents) before it returns: that key's answer is its own.
+			bool outer = handled;
 			handled = false;
 			main.CEnhancedObject.RunSub(keyPressSub, name, e.KeyChar.ToString());
 			e.Handled = handled;
+			handled = outer;
 		}
 	}
 

@@ -1541,6 +1541,7 @@ namespace Dbasic
 							System.GC.Collect();
 						}
 						((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SaySync("Settings are saved. " + var__io_lastext);
+						return "";
 					}
 					if (LCompareEqual(var__io_j, "1"))
 					{

@@ -10,7 +10,7 @@ fi
 grep -qi 'renradex\.example' /etc/hosts || echo '127.0.0.1 RenraDex.example' >> /etc/hosts
 export MONO_IOMAP=all ALSA_CONFIG_PATH=/usr/share/alsa/alsa.conf:$PWD/stubs/alsa-null.conf
 export RENRADEX_ROOT=${RENRADEX_ROOT:-/tmp/renradex}
-pkill -f stubs/renradex_server.py || true
+pkill -f stubs/renradex_server.py && sleep 1 || true
 /usr/bin/python3 stubs/renradex_server.py "$RENRADEX_ROOT" &
 trap "kill $! 2>/dev/null" EXIT
 for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/21) 2>/dev/null && break; sleep 0.2; done
