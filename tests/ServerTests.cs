@@ -173,7 +173,7 @@ public class ServerTests : IDisposable
 		using (Harness game = new Harness())
 		{
 			game.Sub("__emailer_softwaremessage", "Sore tooth: 3 of 15");
-			Harness.Wait(() => File.ReadAllText(OnServer("errorlog.txt")).Contains("desc=Sore tooth: 3 of 15"));
+			Harness.Wait(() => File.Exists(OnServer("errorlog.txt")) && File.ReadAllText(OnServer("errorlog.txt")).Contains("desc=Sore tooth: 3 of 15"));
 			Offline(true);
 			game.Sub("__emailer_softwaremessage", "Offline");
 			Harness.Wait(() => File.Exists(Path.Combine(Harness.Dir, "error.dat")));
