@@ -10,10 +10,13 @@ fi
 grep -qi 'renradex\.example' /etc/hosts || echo '127.0.0.1 RenraDex.example' >> /etc/hosts
 export MONO_IOMAP=all ALSA_CONFIG_PATH=/usr/share/alsa/alsa.conf:$PWD/stubs/alsa-null.conf
 export RENRADEX_ROOT=${RENRADEX_ROOT:-/tmp/renradex}
-pkill -f stubs/renradex_server.py && sleep 1 || true
+pkill -f renradex_server.py || true
+for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/80) 2>/dev/null || break; sleep 0.2; done
 /usr/bin/python3 stubs/renradex_server.py "$RENRADEX_ROOT" &
-trap "kill $! 2>/dev/null" EXIT
+server=$!
+trap "kill $server 2>/dev/null" EXIT INT TERM
 for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/21) 2>/dev/null && break; sleep 0.2; done
+kill -0 $server
 case "${1:-}" in
 test)
 	dotnet build tests/tests.csproj -c Release -v q -nologo
