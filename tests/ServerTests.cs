@@ -107,6 +107,11 @@ public class ServerTests : IDisposable
 			game.Answer("Cannot download files", DialogResult.Retry);
 			game.Answer("Cannot download files", DialogResult.Cancel);
 			game.Answer("Error", DialogResult.OK);
+			Version("2.0", "../outside.zip");
+			game.Click("__io_checkforupdates");
+			game.Answer("Updater", DialogResult.No);
+			game.Answer("Downloader", DialogResult.Yes);
+			game.Answer("Error", DialogResult.OK);
 			File.WriteAllText(OnServer("updates/broken.zip"), "not a zip");
 			Version("2.0", "broken.zip");
 			game.Click("__io_checkforupdates");
