@@ -14,11 +14,12 @@ namespace SpeechLibDesktop
 
 		public SpeechLibDesktop()
 		{
-			string[] lines = Run("--voices").StandardOutput.ReadToEnd().Split('\n');
+			// The voices for English, the language of the program's texts, less mbrola voices (mb/) and variants (!v/).
+			string[] lines = Run("--voices=en").StandardOutput.ReadToEnd().Split('\n');
 			for (int i = 1; i < lines.Length; i++)
 			{
 				string[] columns = lines[i].Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
-				if (columns.Length >= 4) voices.Add(new string[] { columns[1], columns[3] });
+				if (columns.Length >= 5 && !columns[4].StartsWith("mb/") && !columns[4].StartsWith("!v/")) voices.Add(new string[] { columns[1], columns[3] });
 			}
 		}
 
