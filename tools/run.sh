@@ -10,10 +10,13 @@ fi
 grep -qi 'renradex\.example' /etc/hosts || echo '127.0.0.1 RenraDex.example' >> /etc/hosts
 export MONO_IOMAP=all ALSA_CONFIG_PATH=/usr/share/alsa/alsa.conf:$PWD/stubs/alsa-null.conf
 export RENRADEX_ROOT=${RENRADEX_ROOT:-/tmp/renradex}
-pkill -f renradex_server.py || true
+mkdir -p "$RENRADEX_ROOT"
+old=$(cat "$RENRADEX_ROOT/server.pid" 2>/dev/null || true)
+if [ -n "$old" ] && grep -qs renradex_server.py "/proc/$old/cmdline"; then kill "$old"; fi
 for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/80) 2>/dev/null || break; sleep 0.2; done
 /usr/bin/python3 stubs/renradex_server.py "$RENRADEX_ROOT" &
 server=$!
+echo $server > "$RENRADEX_ROOT/server.pid"
 trap "kill $server 2>/dev/null" EXIT INT TERM
 for i in $(seq 50); do (echo > /dev/tcp/127.0.0.1/21) 2>/dev/null && break; sleep 0.2; done
 kill -0 $server
