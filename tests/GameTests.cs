@@ -6,12 +6,13 @@ using Xunit;
 
 public class GameTests
 {
-	private static Harness Started(string players, string directions)
+	// The number of players, then "no" to the directions, each once the program asks for it: the first turn has begun.
+	private static void Start(Harness game, string players)
 	{
-		Harness game = new Harness();
 		game.Type(players);
-		game.Type(directions + "\r");
-		return game;
+		Harness.Wait(() => game.Var("io_cls") == "directions_yes_no");
+		game.Type("no\r");
+		Harness.Wait(() => game.Var("io_cls") == "presses");
 	}
 
 	private static void Teeth(Harness game, string teeth, string holes)
@@ -22,12 +23,12 @@ public class GameTests
 
 	private static void MoveTo(Harness game, int tooth)
 	{
-		int at = int.Parse(game.Var("main_pliars"));
-		for (; at != tooth; at += Math.Sign(tooth - at))
+		for (int at = int.Parse(game.Var("main_pliars")); at != tooth; )
 		{
 			game.KeyDown(tooth > at ? Keys.Right : Keys.Left);
+			at += Math.Sign(tooth - at);
+			Harness.Wait(() => game.Var("main_pliars") == at.ToString());
 		}
-		Harness.Wait(() => game.Var("main_pliars") == tooth.ToString());
 	}
 
 	[Fact]
@@ -36,7 +37,7 @@ public class GameTests
 		using (Harness game = new Harness())
 		{
 			game.Type("a");
-			Assert.Equal("", game.Control<Control>("__io_first").Text);
+			Assert.Equal("", game.Text("__io_first"));
 			game.Type("7");
 			Assert.Equal("number_of_players", game.Var("io_cls"));
 			game.Type("3\r");
@@ -53,7 +54,9 @@ public class GameTests
 		}
 		using (Harness game = new Harness())
 		{
-			game.Type("2yes\r");
+			game.Type("2");
+			Harness.Wait(() => game.Var("io_cls") == "player2Pac");
+			game.Type("yes\r");
 			Harness.Wait(() => game.Var("main_pac") == "3");
 			Assert.Equal("3", game.Var("main_players"));
 			Assert.Equal("directions_yes_no", game.Var("io_cls"));
@@ -63,9 +66,12 @@ public class GameTests
 	[Fact]
 	public void DirectionsThenAnyKeyStartsTheGameWithTheArrowKeysWorking()
 	{
-		using (Harness game = Started("3", "maybe"))
+		using (Harness game = new Harness())
 		{
-			Assert.Equal("Directions_Yes_No", game.Var("io_cls"));
+			game.Type("3");
+			Harness.Wait(() => game.Var("io_cls") == "directions_yes_no");
+			game.Type("maybe\r");
+			Harness.Wait(() => game.Var("io_cls") == "Directions_Yes_No");
 			game.Type("yes\r");
 			Harness.Wait(() => game.Var("io_cls") == "prestart");
 			game.Type("x");
@@ -73,9 +79,9 @@ public class GameTests
 			game.KeyDown(Keys.Right);
 			Harness.Wait(() => game.Var("main_pliars") == "1");
 		}
-		using (Harness game = Started("3", "no"))
+		using (Harness game = new Harness())
 		{
-			Harness.Wait(() => game.Var("io_cls") == "presses");
+			Start(game, "3");
 			Assert.Equal("1", game.Var("main_turn"));
 		}
 	}
@@ -83,12 +89,15 @@ public class GameTests
 	[Fact]
 	public void ATurnMovesThePliersAndPullsTeethUntilTheSoreOne()
 	{
-		using (Harness game = Started("3", "no"))
+		using (Harness game = new Harness())
 		{
+			Start(game, "3");
 			Teeth(game, "111112111111111", "0");
 			game.KeyDown(Keys.Left);
+			Assert.Equal("0", game.Var("main_pliars"));
 			MoveTo(game, 14);
 			game.KeyDown(Keys.Right);
+			Assert.Equal("14", game.Var("main_pliars"));
 			MoveTo(game, 3);
 			game.Type(" ");
 			Harness.Wait(() => game.Var("main_turn") == "2");
@@ -108,15 +117,17 @@ public class GameTests
 	[Fact]
 	public void PacTakesItsTurnItself()
 	{
-		using (Harness game = Started("1", "no"))
+		using (Harness game = new Harness())
 		{
+			Start(game, "1");
 			Teeth(game, "100001000000000", "12");
 			game.Type(" ");
 			Harness.Wait(() => game.Var("main_holes") == "14");
 			Assert.Equal(new string('0', 15), string.Concat(game.Teeth()));
 		}
-		using (Harness game = Started("1", "no"))
+		using (Harness game = new Harness())
 		{
+			Start(game, "1");
 			Teeth(game, "100002000000000", "0");
 			game.Type(" ");
 			Harness.Wait(() => game.Var("io_cls") == "play_again");
@@ -127,8 +138,9 @@ public class GameTests
 	[Fact]
 	public void TheFourteenthGoodToothWinsAndPlayingAgainPutsTheTeethBack()
 	{
-		using (Harness game = Started("3", "no"))
+		using (Harness game = new Harness())
 		{
+			Start(game, "3");
 			Teeth(game, "100002000000000", "13");
 			game.Type(" ");
 			Harness.Wait(() => game.Var("io_cls") == "play_again");
@@ -155,7 +167,8 @@ public class GameTests
 		using (Harness game = new Harness())
 		{
 			game.Type("1");
-			Harness.Wait(() => File.Exists(Path.Combine(Harness.Dir, "displayed.txt")));
+			Harness.Wait(() => game.Var("io_cls") == "directions_yes_no");
+			Assert.True(File.Exists(Path.Combine(Harness.Dir, "displayed.txt")));
 			game.Click("__io_closeprogram");
 			Assert.True(game.Ended());
 			Assert.False(File.Exists(Path.Combine(Harness.Dir, "displayed.txt")));

@@ -11,7 +11,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Starts the program as Main does, on an STA thread of its own, in the test output folder (its b4pdir),
-// and plays it: keys raised on its controls, message boxes answered, state read from the b4p instance.
+// and plays it: keys raised on its controls, message boxes answered, state read from the b4p instance on its UI thread.
 public class Harness : IDisposable
 {
 	public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
@@ -32,6 +32,7 @@ public class Harness : IDisposable
 	}
 
 	// Starts the program; each answer is a message box's caption and the button that answers it, in order.
+	// Returns once the start is done (the program asks for the number of players) or a message box waits.
 	public Harness(params object[] answers)
 	{
 		if (!File.Exists(Path.Combine(Dir, "crocadile")) && !answers.Contains("Reminder"))
@@ -42,13 +43,21 @@ public class Harness : IDisposable
 		thread.SetApartmentState(ApartmentState.STA);
 		thread.IsBackground = true;
 		thread.Start();
-		for (int i = 0; i < answers.Length; i += 2)
+		try
 		{
-			Answer((string)answers[i], (DialogResult)answers[i + 1]);
+			Form = Wait(() => Forms().OfType<CEnhancedForm>().FirstOrDefault(f => f.main.tdRunning == thread && f.name == "__io_form1" && f.Visible));
+			Program = Form.main;
+			for (int i = 0; i < answers.Length; i += 2)
+			{
+				Answer((string)answers[i], (DialogResult)answers[i + 1]);
+			}
+			Wait(() => Box(null) != null || Var("io_cls") == "number_of_players");
 		}
-		Form = Wait(() => Forms().OfType<CEnhancedForm>().LastOrDefault(f => f.name == "__io_form1" && f.Visible && f.main.quitFlag == false));
-		Program = Form.main;
-		Run(() => { });
+		catch
+		{
+			Dispose();
+			throw;
+		}
 	}
 
 	public static Form[] Forms()
@@ -63,6 +72,12 @@ public class Harness : IDisposable
 			{
 			}
 		}
+	}
+
+	// The message box of that caption (any, for null) that is up.
+	public static Form Box(string caption)
+	{
+		return Forms().FirstOrDefault(f => !(f is CEnhancedForm) && (caption == null || f.Text == caption) && f.Visible);
 	}
 
 	public static T Wait<T>(Func<T> found, int seconds = 30)
@@ -83,7 +98,7 @@ public class Harness : IDisposable
 	// Answers the message box of that caption, and returns its text.
 	public string Answer(string caption, DialogResult result)
 	{
-		Form box = Wait(() => Forms().FirstOrDefault(f => !(f is CEnhancedForm) && f.Text == caption && f.Visible));
+		Form box = Wait(() => Box(caption));
 		string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
 		box.BeginInvoke((Action)(() => box.DialogResult = result));
 		Wait(() => !Forms().Contains(box));
@@ -92,38 +107,53 @@ public class Harness : IDisposable
 
 	public bool Showing(string caption)
 	{
-		Thread.Sleep(500);
-		return Forms().Any(f => !(f is CEnhancedForm) && f.Text == caption && f.Visible);
+		return Box(caption) != null;
 	}
 
-	// Runs on the program's UI thread and waits for the end, unless a message box is up.
+	// Runs on the program's UI thread, after what was posted before, and waits for the end.
 	public void Run(Action action)
 	{
 		Form.Invoke(action);
 	}
 
+	public T Read<T>(Func<T> read)
+	{
+		T value = default(T);
+		Run(() => value = read());
+		return value;
+	}
+
+	// Runs on the program's UI thread, after what was posted before, and returns once it has begun: Mono may run
+	// what another thread posts at once in another order.
 	public void Post(Action action)
 	{
-		Form.BeginInvoke(action);
+		bool begun = false;
+		Form.BeginInvoke((Action)(() =>
+		{
+			begun = true;
+			action();
+		}));
+		Wait(() => begun);
 	}
 
 	public T Control<T>(string name)
 	{
-		return (T)Program.htControls[name];
+		return Read(() => (T)Program.htControls[name]);
+	}
+
+	public string Text(string name)
+	{
+		return Read(() => Control<Control>(name).Text);
 	}
 
 	public string Var(string name)
 	{
-		object value = null;
-		Run(() => value = typeof(b4p).GetField("var__" + name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program));
-		return value as string;
+		return Read(() => typeof(b4p).GetField("var__" + name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program) as string);
 	}
 
 	public string[] Teeth()
 	{
-		string[] teeth = null;
-		Run(() => teeth = (string[])((string[])typeof(b4p).GetField("var__main_teeth", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program)).Clone());
-		return teeth;
+		return Read(() => (string[])((string[])typeof(b4p).GetField("var__main_teeth", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program)).Clone());
 	}
 
 	public void SetVar(string name, object value)
@@ -131,10 +161,10 @@ public class Harness : IDisposable
 		Run(() => typeof(b4p).GetField("var__" + name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Program, value));
 	}
 
-	// A sub run from htSubs by name, as a caller reaches it.
+	// A sub run from htSubs by name, as a caller reaches it; returns when the sub does.
 	public void Sub(string name, params object[] args)
 	{
-		Post(() => ((Delegate)Program.htSubs[name]).DynamicInvoke(args));
+		Run(() => ((Delegate)Program.htSubs[name]).DynamicInvoke(args));
 	}
 
 	// Types into a text box as the keyboard does: WM_CHAR, which raises KeyPress and puts in what isn't handled.
@@ -157,23 +187,54 @@ public class Harness : IDisposable
 		typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
 	}
 
+	// Clicks a menu item: one of the menu bar's library items, or one of the program's own.
 	public void Click(string menuItem)
 	{
-		MenuItem item = (MenuItem)((MainMenu.MenuItem)Program.htControls[menuItem]).ControlRef;
-		Post(() => item.PerformClick());
+		Post(() =>
+		{
+			object item = Program.htControls[menuItem];
+			((MenuItem)(item is MainMenu.MenuItem ? ((MainMenu.MenuItem)item).ControlRef : item)).PerformClick();
+		});
 	}
 
 	public bool Ended()
 	{
-		return thread.Join(TimeSpan.FromSeconds(20));
+		return Wait(() => !thread.IsAlive);
 	}
 
+	// Ends the program in whatever state the test leaves it: answers its message boxes, then closes its main form
+	// once no sub is running, so that none is cut off halfway. What it leaves is finalized before the next program
+	// starts: libgdiplus can crash when the finalizer deletes a font while another program draws text.
 	public void Dispose()
 	{
-		if (thread.IsAlive)
+		Wait(() =>
 		{
-			Post(() => Program.mainForm.Close());
-			thread.Join(TimeSpan.FromSeconds(20));
-		}
+			try
+			{
+				Form box = Box(null);
+				if (box != null)
+				{
+					box.BeginInvoke((Action)(() => box.DialogResult = DialogResult.Cancel));
+				}
+				else if (Program != null && thread.IsAlive)
+				{
+					Form.BeginInvoke((Action)(() =>
+					{
+						if (!Program.quitFlag && !Environment.StackTrace.Contains("Dbasic.b4p.__"))
+						{
+							Program.mainForm.Close();
+						}
+					}));
+				}
+			}
+			catch (InvalidOperationException)
+			{
+			}
+			return thread.Join(100);
+		}, 60);
+		Program = null;
+		Form = null;
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
 	}
 }

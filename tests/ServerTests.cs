@@ -82,11 +82,11 @@ public class ServerTests : IDisposable
 			Version("2.0", "crock.zip");
 			game.Click("__io_checkforupdates");
 			Assert.Contains("CrocadileDentist version 2.0 is now available!", game.Answer("Updater", DialogResult.Yes));
-			Assert.Equal("New teeth.", Harness.Wait(() => game.Program.htControls["__updater_features"] is Form f && f.Visible ? game.Control<Control>("__updater_updates").Text : null));
+			Harness.Wait(() => game.Read(() => game.Control<Form>("__updater_features").Visible));
+			Assert.Equal("New teeth.", game.Text("__updater_updates"));
 			game.Type("x", "__updater_updates");
-			Assert.Equal("New teeth.", game.Control<Control>("__updater_updates").Text);
-			MenuItem close = game.Control<MenuItem>("__updater_closefeatures");
-			game.Post(() => close.PerformClick());
+			Assert.Equal("New teeth.", game.Text("__updater_updates"));
+			game.Click("__updater_closefeatures");
 			game.Answer("Downloader", DialogResult.Yes);
 			game.Answer("Update!", DialogResult.OK);
 			Assert.True(game.Ended());
@@ -130,23 +130,23 @@ public class ServerTests : IDisposable
 		using (Harness game = new Harness())
 		{
 			game.Click("__io_sendmessage");
-			Harness.Wait(() => game.Control<Control>("__emailer_textbox1").Focused);
+			Harness.Wait(() => game.Read(() => game.Control<Control>("__emailer_textbox1").Focused));
 			game.Type("Short", "__emailer_textbox1");
 			game.Type("\t", "__emailer_textbox1");
-			Harness.Wait(() => game.Control<Control>("__emailer_textbox2").Focused);
-			Assert.Equal("Short", game.Control<Control>("__emailer_textbox2").Text);
-			game.Post(() => game.Control<MenuItem>("__emailer_sendthemessage").PerformClick());
+			Harness.Wait(() => game.Read(() => game.Control<Control>("__emailer_textbox2").Focused));
+			Assert.Equal("Short", game.Text("__emailer_textbox2"));
+			game.Click("__emailer_sendthemessage");
 			game.Answer("Invalid Input", DialogResult.OK);
 			game.Type(" teeth, please.", "__emailer_textbox2");
-			game.Post(() => game.Control<MenuItem>("__emailer_sendthemessage").PerformClick());
-			Harness.Wait(() => game.Control<Control>("__emailer_textbox1").Text.StartsWith("Please enter your first and last name"));
+			game.Click("__emailer_sendthemessage");
+			Harness.Wait(() => game.Text("__emailer_textbox1").StartsWith("Please enter your first and last name"));
 			game.Type("JohnSmith", "__emailer_textbox1");
-			game.Post(() => game.Control<MenuItem>("__emailer_sendthemessage").PerformClick());
+			game.Click("__emailer_sendthemessage");
 			game.Answer("Invalid Input", DialogResult.OK);
 			game.Run(() => game.Control<Control>("__emailer_textbox2").Text = "John Smith");
-			game.Post(() => game.Control<MenuItem>("__emailer_sendthemessage").PerformClick());
+			game.Click("__emailer_sendthemessage");
 			game.Answer("Emailer", DialogResult.OK);
-			Harness.Wait(() => !game.Control<Form>("__emailer_form1").Visible);
+			Harness.Wait(() => !game.Read(() => game.Control<Form>("__emailer_form1").Visible));
 		}
 		string message = File.ReadAllText(OnServer("messages/John Smith.txt"));
 		Assert.Contains("Message written on " + DateTime.Now.ToString("dddd, MMMM dd, yyyy"), message);
@@ -160,14 +160,16 @@ public class ServerTests : IDisposable
 		using (Harness game = new Harness())
 		{
 			game.Click("__io_sendmessage");
+			Harness.Wait(() => game.Read(() => game.Control<Form>("__emailer_form1").Visible));
 			game.Run(() => game.Control<Control>("__emailer_textbox2").Text = "Ten letters or more");
-			game.Post(() => game.Control<MenuItem>("__emailer_sendthemessage").PerformClick());
+			game.Click("__emailer_sendthemessage");
+			Harness.Wait(() => game.Text("__emailer_textbox1").StartsWith("Please enter your first and last name"));
 			game.Run(() => game.Control<Control>("__emailer_textbox2").Text = "John Smith");
-			game.Post(() => game.Control<MenuItem>("__emailer_sendthemessage").PerformClick());
+			game.Click("__emailer_sendthemessage");
 			Assert.Contains("unable to send your message", game.Answer("Emailer", DialogResult.OK));
 			Assert.Contains("TrySendingAgain.exe", Harness.Printed.ToString());
-			game.Post(() => game.Control<MenuItem>("__emailer_cancelmessage").PerformClick());
-			Harness.Wait(() => !game.Control<Form>("__emailer_form1").Visible);
+			game.Click("__emailer_cancelmessage");
+			Harness.Wait(() => !game.Read(() => game.Control<Form>("__emailer_form1").Visible));
 		}
 	}
 
@@ -178,11 +180,10 @@ public class ServerTests : IDisposable
 		using (Harness game = new Harness())
 		{
 			game.Sub("__emailer_softwaremessage", "Sore tooth: 3 of 15");
-			Harness.Wait(() => File.Exists(OnServer("errorlog.txt")) && File.ReadAllText(OnServer("errorlog.txt")).Contains("desc=Sore tooth: 3 of 15"));
+			Assert.Contains("desc=Sore tooth: 3 of 15", File.ReadAllText(OnServer("errorlog.txt")));
 			Offline(true);
 			game.Sub("__emailer_softwaremessage", "Offline");
-			Harness.Wait(() => File.Exists(Path.Combine(Harness.Dir, "error.dat")));
-			Harness.Wait(() => Harness.Printed.ToString().Contains("TrySendingErrorAgain.exe"));
+			Assert.Contains("TrySendingErrorAgain.exe", Harness.Printed.ToString());
 		}
 		Assert.Equal("CrocadileDentist\n1.0\nOffline\n", File.ReadAllText(Path.Combine(Harness.Dir, "error.dat")).Replace("\r", ""));
 	}

@@ -5,9 +5,14 @@ using Xunit;
 // The io module's subs, run from htSubs by name as a caller reaches them.
 public class SpeechTests
 {
-	private static SpeechLibDesktop.SpeechLibDesktop Speech(Harness game)
+	private static int Voice(Harness game)
 	{
-		return game.Control<SpeechLibDesktop.SpeechLibDesktop>("__io_spl");
+		return game.Read(() => game.Control<SpeechLibDesktop.SpeechLibDesktop>("__io_spl").Voice);
+	}
+
+	private static int Rate(Harness game)
+	{
+		return game.Read(() => game.Control<SpeechLibDesktop.SpeechLibDesktop>("__io_spl").SpeechRate);
 	}
 
 	// Whether the voices are still being listed: that loop lets keys in while it runs.
@@ -18,12 +23,13 @@ public class SpeechTests
 		return listing;
 	}
 
+	// Escape opens the speech settings, once the last choice is done; then the keys choose.
 	private static void Settings(Harness game, string keys)
 	{
+		Harness.Wait(() => game.Var("io_seing") == "0");
 		game.Type("\x1b");
 		Harness.Wait(() => game.Var("io_seing") == "1");
 		game.Type(keys);
-		game.Run(() => { });
 	}
 
 	[Fact]
@@ -33,15 +39,14 @@ public class SpeechTests
 		using (Harness game = new Harness())
 		{
 			game.Sub("__io_wantspeech");
-			Harness.Wait(() => Speech(game));
 			Settings(game, "2");
 			Assert.Equal("3", game.Var("io_seing"));
 			game.Type("15\r");
 			Harness.Wait(() => game.Var("io_seing") == "0");
-			Assert.Equal(5, Speech(game).SpeechRate);
+			Assert.Equal(5, Rate(game));
 			Settings(game, "2");
 			game.Type("25\r");
-			Harness.Wait(() => Speech(game).SpeechRate == 0);
+			Assert.Equal(0, Rate(game));
 			Settings(game, "1");
 			game.Type("0");
 			Harness.Wait(() => !Listing(game));
@@ -51,20 +56,20 @@ public class SpeechTests
 			Harness.Wait(() => !Listing(game));
 			game.Type("\r");
 			Harness.Wait(() => game.Var("io_seing") == "0");
-			Assert.Equal(2, Speech(game).Voice);
+			Assert.Equal(2, Voice(game));
 			Settings(game, "2");
 			game.Type("15\r");
 			Settings(game, "3");
 			Assert.Equal("0", game.Var("io_seing"));
-			Assert.Equal(2, Speech(game).Voice);
-			Assert.Equal(5, Speech(game).SpeechRate);
+			Assert.Equal(2, Voice(game));
+			Assert.Equal(5, Rate(game));
 			Assert.Equal("2\r\n5\r\n", File.ReadAllText(Path.Combine(Harness.Dir, "SpeechSettings.bsf")).Replace("\r", "").Replace("\n", "\r\n"));
 			Settings(game, "4");
-			Assert.Equal(0, Speech(game).Voice);
-			Assert.Equal(0, Speech(game).SpeechRate);
+			Assert.Equal(0, Voice(game));
+			Assert.Equal(0, Rate(game));
 			game.Sub("__io_wantspeech");
-			Harness.Wait(() => Speech(game).SpeechRate == 5);
-			Assert.Equal(2, Speech(game).Voice);
+			Assert.Equal(5, Rate(game));
+			Assert.Equal(2, Voice(game));
 		}
 	}
 
@@ -75,8 +80,8 @@ public class SpeechTests
 		{
 			game.Sub("__io_wantspeech");
 			game.Sub("__io_printandtime", "Pick a tooth", "2", "nothing");
-			Harness.Wait(() => game.Var("io_cls") == "presses");
-			Assert.True(game.Control<Control>("__io_first").Visible);
+			Assert.Equal("presses", game.Var("io_cls"));
+			Assert.True(game.Read(() => game.Control<Control>("__io_first").Visible));
 			Assert.Contains("Pick a tooth", File.ReadAllText(Path.Combine(Harness.Dir, "displayed.txt")));
 		}
 	}
@@ -87,13 +92,11 @@ public class SpeechTests
 		using (Harness game = new Harness())
 		{
 			game.Sub("__io_displaystatus", "First status", "0", "nothing");
-			game.Run(() => { });
-			Assert.Equal("First status", game.Control<Label>("__io_label1").Text);
-			Assert.False(game.Control<Timer>("__io_go").Enabled);
+			Assert.Equal("First status", game.Text("__io_label1"));
+			Assert.False(game.Read(() => game.Control<Timer>("__io_go").Enabled));
 			game.Sub("__io_displaystatus", "Second status", "1", "nothing");
-			game.Run(() => { });
-			Assert.True(game.Control<Label>("__io_label2").Visible);
-			Assert.Equal("Second status", game.Control<Label>("__io_label2").Text);
+			Assert.True(game.Read(() => game.Control<Label>("__io_label2").Visible));
+			Assert.Equal("Second status", game.Text("__io_label2"));
 			Assert.Equal("number_of_players", game.Var("io_cls"));
 			Harness.Wait(() => game.Var("io_cls") == "presses");
 		}
@@ -105,7 +108,6 @@ public class SpeechTests
 		using (Harness game = new Harness())
 		{
 			game.Sub("__io_donereading", "nothing");
-			game.Run(() => { });
 			Assert.Equal("NextSub", game.Var("io_cls"));
 			game.Type("5");
 			Harness.Wait(() => game.Var("io_cls") == "presses");
