@@ -2225,6 +2225,7 @@ namespace Dbasic
 						return "";
 					}
 				}
+				__io_inputcharacter("presses");
 				return "";
 			}
 			catch (Exception ex)

@@ -99,7 +99,7 @@ public class GameTests
 			game.KeyDown(Keys.Right);
 			Assert.Equal("14", game.Var("main_pliars"));
 			MoveTo(game, 3);
-			game.Type(" ");
+			game.Type("\r ");
 			Harness.Wait(() => game.Var("main_turn") == "2");
 			Assert.Equal("0", game.Teeth()[3]);
 			Assert.Equal("1", game.Var("main_holes"));
