@@ -1060,6 +1060,11 @@ namespace Dbasic
 					var__emailer_cm = "false";
 					var__emailer_textname = __emailer_textbox2.Text;
 				}
+				else
+				{
+					var__emailer_cm = "false";
+					var__emailer_usertext = __emailer_textbox2.Text;
+				}
 				__emailer_textbox2.multiline = Convert.ToBoolean("true".ToLower(cul));
 				__emailer_textbox1.Text = "Type in a message that you want RenraDex to see then activate the SEND option with the right soft-key or from the MenuBar on your unit. Don't forget to include an email address or phone number where we can reach you if you are asking us a question. The message can be as long as you like. To cancel, press the Left Soft-key, or select it from the MenuBar from your unit and activate it. To get back to this message, press TAB or Control+TAB.";
 				htStreams.Add("_emailer_c", new Dbasic.CStreamWriter(System.IO.Path.Combine(b4pdir, "m.txt"), true, System.Text.Encoding.ASCII));

@@ -147,10 +147,17 @@ public class ServerTests : IDisposable
 			game.Click("__emailer_sendthemessage");
 			game.Answer("Emailer", DialogResult.OK);
 			Harness.Wait(() => !game.Read(() => game.Control<Form>("__emailer_form1").Visible));
+			game.Click("__io_sendmessage");
+			Harness.Wait(() => game.Read(() => game.Control<Form>("__emailer_form1").Visible));
+			game.Run(() => game.Control<Control>("__emailer_textbox2").Text = "A second message.");
+			game.Click("__emailer_sendthemessage");
+			game.Answer("Emailer", DialogResult.OK);
+			Harness.Wait(() => !game.Read(() => game.Control<Form>("__emailer_form1").Visible));
 		}
 		string message = File.ReadAllText(OnServer("messages/John Smith.txt"));
 		Assert.Contains("Message written on " + DateTime.Now.ToString("dddd, MMMM dd, yyyy"), message);
 		Assert.Contains("Short teeth, please.", message);
+		Assert.Contains("A second message.", message);
 	}
 
 	[Fact]
