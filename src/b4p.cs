@@ -1515,6 +1515,8 @@ namespace Dbasic
 				{
 					var__io_seing = "1";
 					var__io_k = "2";
+					var__io_ov = ((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voice.ToString(cul);
+					var__io_os = ((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SpeechRate.ToString(cul);
 					((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SaySync("speech settings menu, select from: 1, select a new voice, 2, change speech rate, 3, save and exit, or 4, cancel.");
 					return "";
 				}

@@ -46,7 +46,7 @@ public class SpeechTests
 			Assert.Equal(5, Rate(game));
 			Settings(game, "2");
 			game.Type("25\r");
-			Assert.Equal(0, Rate(game));
+			Assert.Equal(5, Rate(game));
 			Settings(game, "1");
 			game.Type("0");
 			Harness.Wait(() => !Listing(game));
@@ -65,8 +65,8 @@ public class SpeechTests
 			Assert.Equal(5, Rate(game));
 			Assert.Equal("2\r\n5\r\n", File.ReadAllText(Path.Combine(Harness.Dir, "SpeechSettings.bsf")).Replace("\r", "").Replace("\n", "\r\n"));
 			Settings(game, "4");
-			Assert.Equal(0, Voice(game));
-			Assert.Equal(0, Rate(game));
+			Assert.Equal(2, Voice(game));
+			Assert.Equal(5, Rate(game));
 			game.Sub("__io_wantspeech");
 			Assert.Equal(5, Rate(game));
 			Assert.Equal(2, Voice(game));
