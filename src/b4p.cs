@@ -1884,6 +1884,11 @@ namespace Dbasic
 					if (err__io_wantspeech == 1)
 					{
 						err__io_wantspeech = 0;
+						if (htStreams.Contains("_io_aa"))
+						{
+							((Dbasic.IStream)(htStreams["_io_aa"])).Close();
+							htStreams.Remove("_io_aa");
+						}
 						return "";
 					}
 				}
