@@ -2479,7 +2479,7 @@ namespace Dbasic
 				__updater_hw = new System.Hardware();
 				htControls["__updater_hw"] = __updater_hw;
 				CEnhancedObject.htShemotAzamim[__updater_hw] = "__updater_hw";
-				System.Hardware.RunAppAtTime((strDlTemp7 = var__updater_myappexe), (long)((double)new System.DateTime((long)((double)System.DateTime.Now.Ticks)).AddHours(0).AddMinutes(0).AddSeconds(5).Ticks));
+				System.Hardware.RunAppAtTime(System.IO.Path.Combine(b4pdir, strDlTemp7 = var__updater_myappexe), (long)((double)new System.DateTime((long)((double)System.DateTime.Now.Ticks)).AddHours(0).AddMinutes(0).AddSeconds(5).Ticks));
 				if (mainForm != null)
 				{
 					mainForm.Close();

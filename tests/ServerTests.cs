@@ -92,7 +92,7 @@ public class ServerTests : IDisposable
 			Assert.True(game.Ended());
 		}
 		Assert.Equal("new", File.ReadAllText(Path.Combine(Harness.Dir, "sounds-new/teeth.txt")));
-		Assert.Contains("RunAppAtTime: crock.exe", Harness.Printed.ToString());
+		Assert.Contains("RunAppAtTime: " + Path.Combine(Harness.Dir, "crock.exe"), Harness.Printed.ToString());
 	}
 
 	[Fact]
