@@ -673,12 +673,12 @@ namespace Dbasic
 				else
 				{
 					intDlTemp =1;
-					if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(cPPC.ToLower(cul) == "true"))
 					{
 						int local1 = var__io_key[0];
 						if (local1.ToString(cul) == "27")
 						{
-							if (Convert.ToBoolean(!(var__io_ws.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+							if (!(var__io_ws.ToLower(cul) == "true"))
 							{
 								return "";
 							}
@@ -693,7 +693,7 @@ namespace Dbasic
 							return "";
 						}
 					}
-					if (Convert.ToBoolean(!(var__io_input.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(var__io_input.ToLower(cul) == "true"))
 					{
 						((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls[sender])).handled = true;
 						return "";
@@ -704,36 +704,36 @@ namespace Dbasic
 						return "";
 					}
 					int local5 = var__io_key[0];
-					if (Convert.ToBoolean(!(local5.ToString(cul) == "13")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(local5.ToString(cul) == "13"))
 					{
-						if (Convert.ToBoolean(!(var__io_numbers.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+						if (!(var__io_numbers.ToLower(cul) == "true"))
 						{
-							if (Convert.ToBoolean(char.IsDigit(var__io_key[0])).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+							if (char.IsDigit(var__io_key[0]))
 							{
-								if (!((Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true") && ((var__io_seing == "" ? 0 : Convert.ToDouble(var__io_seing, cul)) > 0)))
+								if (!(!(cPPC.ToLower(cul) == "true") && ((var__io_seing == "" ? 0 : Convert.ToDouble(var__io_seing, cul)) > 0)))
 								{
 									((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls[sender])).handled = true;
 									return "";
 								}
 							}
 						}
-						if (Convert.ToBoolean(!(var__io_punctuation.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+						if (!(var__io_punctuation.ToLower(cul) == "true"))
 						{
-							if (Convert.ToBoolean(char.IsPunctuation(var__io_key[0])).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+							if (char.IsPunctuation(var__io_key[0]))
 							{
 								((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls[sender])).handled = true;
 								return "";
 							}
 						}
-						if (Convert.ToBoolean(!(var__io_letters.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+						if (!(var__io_letters.ToLower(cul) == "true"))
 						{
-							if (Convert.ToBoolean(char.IsLetter(var__io_key[0])).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+							if (char.IsLetter(var__io_key[0]))
 							{
 								((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls[sender])).handled = true;
 								return "";
 							}
 						}
-						if (Convert.ToBoolean(!(var__io_controlchars.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+						if (!(var__io_controlchars.ToLower(cul) == "true"))
 						{
 							bool obj = !(char.IsLetter(var__io_key[0])
 								|| char.IsDigit(var__io_key[0])
@@ -751,14 +751,14 @@ namespace Dbasic
 						if (local7.ToString(cul) == "13" || LCompareEqual(var__io_key, " "))
 						{
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls[sender])).handled = true;
-							if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+							if (!(cPPC.ToLower(cul) == "true"))
 							{
 								if ((var__io_seing == "" ? 0 : Convert.ToDouble(var__io_seing, cul)) > 0)
 								{
 									__io_speechsettings("cancel");
 								}
 							}
-							if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true"
+							if (!(cPPC.ToLower(cul) == "true")
 								&& LCompareEqual(var__io_seing, "0"))
 							{
 								((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SaySync(var__io_lastext);
@@ -776,7 +776,7 @@ namespace Dbasic
 						{
 							var__io_input = "false";
 							var__io_k = "0";
-							if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+							if (!(cPPC.ToLower(cul) == "true"))
 							{
 								if ((var__io_seing == "" ? 0 : Convert.ToDouble(var__io_seing, cul)) > 0)
 								{
@@ -818,7 +818,7 @@ namespace Dbasic
 							((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName(var__io_cls,"io").ToLower(cul)])();
 							return "";
 						}
-						if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+						if (!(cPPC.ToLower(cul) == "true"))
 						{
 							if ((var__io_seing == "" ? 0 : Convert.ToDouble(var__io_seing, cul)) > 0)
 							{
@@ -961,7 +961,7 @@ namespace Dbasic
 				else
 				{
 					intDlTemp =1;
-					if (Convert.ToBoolean(((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled)
 					{
 						((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Focus();
 					}
@@ -969,7 +969,7 @@ namespace Dbasic
 					{
 						((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Focus();
 					}
-					if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(cPPC.ToLower(cul) == "true"))
 					{
 						((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SaySync(var__io_lastext);
 					}
@@ -1111,7 +1111,7 @@ namespace Dbasic
 		{
 			try
 			{
-				if (Convert.ToString(__emailer_textbox2.Text.Length).ToString(cul).ToLower(cul).ToLower(cul) == "0")
+				if (__emailer_textbox2.Text.Length == 0)
 				{
 					__emailer_textbox1.Focus();
 				}
@@ -1132,7 +1132,7 @@ namespace Dbasic
 		{
 			try
 			{
-				if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (!(cPPC.ToLower(cul) == "true"))
 				{
 					if (CompareEqual(var__main_turn, var__main_pac))
 					{
@@ -1336,7 +1336,7 @@ namespace Dbasic
 		{
 			try
 			{
-				if (Convert.ToBoolean(!(__updater_anyannouncements().ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (!(__updater_anyannouncements().ToLower(cul) == "true"))
 				{
 					System.Windows.Forms.MessageBox.Show("There are no new important announcements at this time.", "Check for Announcements", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				}
@@ -1552,7 +1552,7 @@ namespace Dbasic
 					}
 					if (LCompareEqual(var__io_j, "1"))
 					{
-						if (Convert.ToString(((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voices).ToString(cul).ToLower(cul).ToLower(cul) == "1")
+						if (((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voices == 1)
 						{
 							var__io_seing = "0";
 							var__io_input = var__io_ip;
@@ -1677,14 +1677,14 @@ namespace Dbasic
 						htStreams.Remove("_io_d");
 						System.GC.Collect();
 					}
-					if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(cPPC.ToLower(cul) == "true"))
 					{
 						var__io_lastext = var__io_c;
 					}
 					if (cPPC.ToLower(cul) == "true")
 					{
 						((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Interval = (int)((var__io_i == "" ? 0 : Convert.ToDouble(var__io_i, cul)) * 1000);
-						if (Convert.ToBoolean(((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+						if (((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled)
 						{
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = Convert.ToBoolean("true".ToLower(cul));
@@ -1711,7 +1711,7 @@ namespace Dbasic
 					}
 					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Focus();
 					intDlTemp =1;
-					if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(cPPC.ToLower(cul) == "true"))
 					{
 						((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SaySync(var__io_c);
 						__io_go_tick();
@@ -1801,7 +1801,7 @@ namespace Dbasic
 				__emailer_response.Value = __emailer_request.GetResponse();
 				strDlTemp = __emailer_response.GetString();
 				__emailer_response.Close();
-				if (Convert.ToBoolean(!LCompareEqual(strDlTemp, "none")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (!LCompareEqual(strDlTemp, "none"))
 				{
 					System.Windows.Forms.MessageBox.Show(strDlTemp, "THIS IS A PUBLIC RENRADEX ANNOUNCEMENT.", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 					return "true";
@@ -1893,7 +1893,7 @@ namespace Dbasic
 					}
 				}
 				var__io_ws = "true";
-				if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (!(cPPC.ToLower(cul) == "true"))
 				{
 					if (htControls["__io_spl"] != null)
 					{
@@ -1903,12 +1903,12 @@ namespace Dbasic
 					CEnhancedObject.htShemotAzamim[(SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])] = "__io_spl";
 					CEnhancedObject.AddEventsForUnknownControls((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"]), "__io_spl");
 					var__io_speech = "false";
-					if (Convert.ToString(((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voices).ToString(cul).ToLower(cul).ToLower(cul) == "1")
+					if (((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voices == 1)
 					{
 						return "";
 					}
 					intDlTemp =1;
-					if (Convert.ToBoolean(System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "SpeechSettings.bsf"))).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "SpeechSettings.bsf")))
 					{
 						htStreams.Add("_io_aa", new Dbasic.CStreamReader(System.IO.Path.Combine(b4pdir, "SpeechSettings.bsf"), System.Text.Encoding.UTF8));
 						((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voice = (int)Convert.ToDouble(((System.IO.StreamReader)(htStreams["_io_aa"])).ReadLine(), cul);
@@ -1922,7 +1922,7 @@ namespace Dbasic
 					}
 					return "";
 				}
-				if (Convert.ToString((int)(System.Windows.Forms.MessageBox.Show("", "speech", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul).ToLower(cul).ToLower(cul) == "7")
+				if (System.Windows.Forms.MessageBox.Show("", "speech", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.No)
 				{
 					var__io_speech = "false";
 				}
@@ -1974,7 +1974,7 @@ namespace Dbasic
 			try
 			{
 				var__updater_onlycheck = "true";
-				if (Convert.ToBoolean(!(__updater_check().ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (!(__updater_check().ToLower(cul) == "true"))
 				{
 					System.Windows.Forms.MessageBox.Show("There are no updates available for this program.", "Update Request", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				}
@@ -2089,7 +2089,7 @@ namespace Dbasic
 				while (num2 <= num)
 				{
 					string local2 = str = ((string[])var__main_teeth)[(int)(str4 == "" ? 0 : Convert.ToDouble(str4, cul))];
-					if (Convert.ToBoolean(!LCompareEqual(local2 == null ? "" : str, "0")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!LCompareEqual(local2 == null ? "" : str, "0"))
 					{
 						string local = str2 = ((string[])var__main_teeth)[(int)(str4 == "" ? 0 : Convert.ToDouble(str4, cul))];
 						if (LCompareEqual(local == null ? "" : str2, "1"))
@@ -2159,13 +2159,13 @@ namespace Dbasic
 						htStreams.Remove("_io_d");
 						System.GC.Collect();
 					}
-					if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(cPPC.ToLower(cul) == "true"))
 					{
 						var__io_lastext = var__io_c;
 					}
 					if (cPPC.ToLower(cul) == "true")
 					{
-						if (Convert.ToBoolean(((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+						if (((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled)
 						{
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = Convert.ToBoolean("true".ToLower(cul));
@@ -2185,7 +2185,7 @@ namespace Dbasic
 					}
 					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Focus();
 					intDlTemp =1;
-					if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(cPPC.ToLower(cul) == "true"))
 					{
 						((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SaySync(var__io_c);
 					}
@@ -2355,7 +2355,7 @@ namespace Dbasic
 					htControls[local] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
 					CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls[local]] = local;
 					CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls[local], local);
-					if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(cPPC.ToLower(cul) == "true"))
 					{
 						string local2 = "__main_desktop";
 						if (htControls[local2] != null)
@@ -2704,7 +2704,7 @@ namespace Dbasic
 			{
 				((Dbasic.EnhancedControls.CEnhancedForm)(htControls["__io_form1"])).Text = var__io_t;
 				((Dbasic.EnhancedControls.CEnhancedForm)(htControls["__io_form1"])).show();
-				if (Convert.ToBoolean(!System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__io_f))).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__io_f)))
 				{
 					htStreams.Add("_io_c", new Dbasic.CStreamWriter(System.IO.Path.Combine(b4pdir, var__io_f), false, System.Text.Encoding.UTF8));
 					if (htStreams.Contains("_io_c"))
@@ -2733,7 +2733,7 @@ namespace Dbasic
 			{
 				if (LCompareEqual(var__main_again, "yes"))
 				{
-					if (Convert.ToBoolean(!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!(cPPC.ToLower(cul) == "true"))
 					{
 						if (htControls["__main_desktop"] != null)
 						{
@@ -2839,7 +2839,7 @@ namespace Dbasic
 					}
 					return "";
 				}
-				if (!skipAnnouncement && Convert.ToBoolean(!(var__updater_onlycheck.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (!skipAnnouncement && !(var__updater_onlycheck.ToLower(cul) == "true"))
 				{
 					intDlTemp =1;
 					if (htControls["__emailer_response"] != null)
@@ -2859,7 +2859,7 @@ namespace Dbasic
 					__emailer_response.Value = __emailer_request.GetResponse();
 					strDlTemp4 = __emailer_response.GetString();
 					__emailer_response.Close();
-					if (Convert.ToBoolean(!LCompareEqual(strDlTemp4, "none")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (!LCompareEqual(strDlTemp4, "none"))
 					{
 						System.Windows.Forms.MessageBox.Show(strDlTemp4, "THIS IS A PUBLIC RENRADEX ANNOUNCEMENT.", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 					}
@@ -2887,7 +2887,7 @@ namespace Dbasic
 				var__updater_temp = strDlTemp4.Split("\r\n".ToCharArray());
 				string local2 = var__updater_pversion;
 				string local = (string)(strDlTemp2 = ((string[])var__updater_temp)[0]);
-				if (Convert.ToBoolean(!CompareEqual(local2, local == null ? "" : strDlTemp2)).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (!CompareEqual(local2, local == null ? "" : strDlTemp2))
 				{
 					string local3 = var__updater_myappname;
 					string local4 = " version ";
@@ -2940,7 +2940,7 @@ namespace Dbasic
 					htStreams.Remove("_io_c");
 					System.GC.Collect();
 				}
-				if (Convert.ToBoolean(((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Enabled).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Enabled)
 				{
 					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
 					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Visible = Convert.ToBoolean("true".ToLower(cul));
