@@ -605,14 +605,13 @@ namespace Dbasic
 		{
 			try
 			{
-				string ctrlname = "__main_hk";
-				if (htControls[ctrlname] != null)
+				if (htControls["__main_hk"] != null)
 				{
-					CEnhancedObject.htShemotAzamim.Remove(htControls[ctrlname]);
+					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
 				}
-				htControls[ctrlname] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
-				CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls[ctrlname]] = ctrlname;
-				CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls[ctrlname], ctrlname);
+				htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
+				CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls["__main_hk"]] = "__main_hk";
+				CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls["__main_hk"], "__main_hk");
 				htControls["__main_desktop"] = new ControlEvents.ControlEvents((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","io.first"));
 				CEnhancedObject.htShemotAzamim[htControls["__main_desktop"]] = "__main_desktop";
 				CEnhancedObject.AddEventsForUnknownControls(htControls["__main_desktop"], "__main_desktop");
@@ -675,8 +674,7 @@ namespace Dbasic
 					intDlTemp =1;
 					if (!(cPPC.ToLower(cul) == "true"))
 					{
-						int local1 = var__io_key[0];
-						if (local1.ToString(cul) == "27")
+						if (var__io_key[0] == 27)
 						{
 							if (!(var__io_ws.ToLower(cul) == "true"))
 							{
@@ -698,13 +696,11 @@ namespace Dbasic
 						((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls[sender])).handled = true;
 						return "";
 					}
-					int local3 = var__io_key[0];
-					if (local3.ToString(cul) == "8" && LCompareEqual(var__io_k, "1"))
+					if (var__io_key[0] == 8 && LCompareEqual(var__io_k, "1"))
 					{
 						return "";
 					}
-					int local5 = var__io_key[0];
-					if (!(local5.ToString(cul) == "13"))
+					if (var__io_key[0] != 13)
 					{
 						if (!(var__io_numbers.ToLower(cul) == "true"))
 						{
@@ -735,10 +731,9 @@ namespace Dbasic
 						}
 						if (!(var__io_controlchars.ToLower(cul) == "true"))
 						{
-							bool obj = !(char.IsLetter(var__io_key[0])
+							if (!(char.IsLetter(var__io_key[0])
 								|| char.IsDigit(var__io_key[0])
-								|| char.IsPunctuation(var__io_key[0]));
-							if (obj.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+								|| char.IsPunctuation(var__io_key[0])))
 							{
 								((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls[sender])).handled = true;
 								return "";
@@ -747,8 +742,7 @@ namespace Dbasic
 					}
 					if (LCompareEqual(var__io_k, "0"))
 					{
-						int local7 = var__io_key[0];
-						if (local7.ToString(cul) == "13" || LCompareEqual(var__io_key, " "))
+						if (var__io_key[0] == 13 || LCompareEqual(var__io_key, " "))
 						{
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls[sender])).handled = true;
 							if (!(cPPC.ToLower(cul) == "true"))
@@ -771,8 +765,7 @@ namespace Dbasic
 					}
 					if (LCompareEqual(var__io_k, "1"))
 					{
-						int local9 = var__io_key[0];
-						if (local9.ToString(cul) == "13")
+						if (var__io_key[0] == 13)
 						{
 							var__io_input = "false";
 							var__io_k = "0";
@@ -827,11 +820,7 @@ namespace Dbasic
 							}
 						}
 						htStreams.Add("_io_c", new Dbasic.CStreamWriter(System.IO.Path.Combine(b4pdir, b4pdir + @"\displayed.txt"), true, System.Text.Encoding.ASCII));
-						System.IO.StreamWriter local11 = (System.IO.StreamWriter)(htStreams["_io_c"]);
-						string local12 = var__io_key;
-						string local13 = " = ";
-						int local14 = var__io_key[0];
-						local11.WriteLine(local12 + local13 + local14.ToString(cul));
+						((System.IO.StreamWriter)(htStreams["_io_c"])).WriteLine(var__io_key + " = " + ((int)var__io_key[0]).ToString(cul));
 						if (htStreams.Contains("_io_c"))
 						{
 							((Dbasic.IStream)(htStreams["_io_c"])).Close();
@@ -882,9 +871,9 @@ namespace Dbasic
 		
 		private string __main_app_start()
 		{
-			string str = "";
-			string str2 = "";
-			double num, num2;
+			string soreTooth = "";
+			string tooth = "";
+			double lastTooth, toothNumber;
 			try
 			{
 				__io_show("Crocadile Dentist", "crocadile");
@@ -926,16 +915,16 @@ namespace Dbasic
 				CEnhancedObject.htShemotAzamim[__main_breathec] = "__main_breathec";
 				__main_breathes.load(b4pdir + @"\breathe.wav");
 				var__main_turn = "1";
-				str2 = "0";
-				num = 14;
-				num2 = Convert.ToDouble(str2, cul);
-				while (num2 <= num)
+				tooth = "0";
+				lastTooth = 14;
+				toothNumber = Convert.ToDouble(tooth, cul);
+				while (toothNumber <= lastTooth)
 				{
-					((string[])var__main_teeth)[(int)(str2 == "" ? 0 : Convert.ToDouble(str2, cul))] = "1";
-					str2 = ((num2 = num2 + 1)).ToString(cul);
+					((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))] = "1";
+					tooth = ((toothNumber = toothNumber + 1)).ToString(cul);
 				}
-				str = rnd.Next(0, 15).ToString(cul);
-				((string[])var__main_teeth)[(int)(str == "" ? 0 : Convert.ToDouble(str, cul))] = "2";
+				soreTooth = rnd.Next(0, 15).ToString(cul);
+				((string[])var__main_teeth)[(int)(soreTooth == "" ? 0 : Convert.ToDouble(soreTooth, cul))] = "2";
 				__main_how_many();
 				return "";
 			}
@@ -1017,19 +1006,15 @@ namespace Dbasic
 						return "";
 					}
 				}
-				bool local;
-				int local2;
 				if (__emailer_textbox2.Text.Length < 10)
 				{
-					if ((local = __emailer_textbox2.multiline).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (__emailer_textbox2.multiline)
 					{
-						local2 = (int)System.Windows.Forms.MessageBox.Show("The message has to be at least ten characters or more! Either type in an appropriate message, or activate the CANCEL option to abort and return to the program.", "Invalid Input", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
-						local2.ToString(cul);
+						System.Windows.Forms.MessageBox.Show("The message has to be at least ten characters or more! Either type in an appropriate message, or activate the CANCEL option to abort and return to the program.", "Invalid Input", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 						return "";
 					}
 				}
-				bool local3 = !(var__emailer_s.ToLower(cul) == "true");
-				if ((Convert.ToBoolean(local3)).ToString(cul).ToLower(cul).ToLower(cul) == "true"
+				if (!(var__emailer_s.ToLower(cul) == "true")
 					&& LCompareEqual(var__emailer_textname, ""))
 				{
 					var__emailer_s = "true";
@@ -1040,19 +1025,12 @@ namespace Dbasic
 					__emailer_textbox1.Focus();
 					return "";
 				}
-				int local4;
-				double local6;
-				int local7;
 				if (LCompareEqual(var__emailer_textname, ""))
 				{
-					local4 = __emailer_textbox2.Text.IndexOf(" ", 0);
-					strDlTemp = local4.ToString(cul);
-					string local5 = strDlTemp;
-					local6 = -1;
-					if (LCompareEqual(local5, local6.ToString(cul)))
+					strDlTemp = __emailer_textbox2.Text.IndexOf(" ", 0).ToString(cul);
+					if (LCompareEqual(strDlTemp, "-1"))
 					{
-						local7 = (int)System.Windows.Forms.MessageBox.Show("Please enter your first and last name separated by a space then activate the SEND option again.", "Invalid Input", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
-						local7.ToString(cul);
+						System.Windows.Forms.MessageBox.Show("Please enter your first and last name separated by a space then activate the SEND option again.", "Invalid Input", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 						__emailer_textbox2.Focus();
 						return "";
 					}
@@ -1194,29 +1172,29 @@ namespace Dbasic
 		
 		private string __emailer_encode(string var__emailer_m)
 		{
-			string str = "";
-			string str2 = "";
-			double num, num2;
+			string encoded = "";
+			string index = "";
+			double lastIndex, indexNumber;
 			try
 			{
-				str = "";
-				str2 = "0";
-				num = var__emailer_m.Length - 1;
-				num2 = Convert.ToDouble(str2, cul);
-				while (num2 <= num)
+				encoded = "";
+				index = "0";
+				lastIndex = var__emailer_m.Length - 1;
+				indexNumber = Convert.ToDouble(index, cul);
+				while (indexNumber <= lastIndex)
 				{
-					if (!(char.IsDigit(var__emailer_m[(int)(str2 == "" ? 0 : Convert.ToDouble(str2, cul))])
-						|| char.IsLetter(var__emailer_m[(int)(str2 == "" ? 0 : Convert.ToDouble(str2, cul))])))
+					if (!(char.IsDigit(var__emailer_m[(int)(index == "" ? 0 : Convert.ToDouble(index, cul))])
+						|| char.IsLetter(var__emailer_m[(int)(index == "" ? 0 : Convert.ToDouble(index, cul))])))
 					{
-						str = str + "%" + __emailer_bw.DecToHex((int)((double)var__emailer_m[(int)(str2 == "" ? 0 : Convert.ToDouble(str2, cul))].ToString(cul)[0]));
+						encoded = encoded + "%" + __emailer_bw.DecToHex(var__emailer_m[(int)(index == "" ? 0 : Convert.ToDouble(index, cul))]);
 					}
 					else
 					{
-						str = str + var__emailer_m[(int)(str2 == "" ? 0 : Convert.ToDouble(str2, cul))];
+						encoded = encoded + var__emailer_m[(int)(index == "" ? 0 : Convert.ToDouble(index, cul))];
 					}
-					str2 = ((num2 = num2 + 1)).ToString(cul);
+					index = ((indexNumber = indexNumber + 1)).ToString(cul);
 				}
-				return str;
+				return encoded;
 			}
 			catch (Exception ex)
 			{
@@ -1227,50 +1205,46 @@ namespace Dbasic
 		
 		private string __main_pac_play()
 		{
-			string str = "";
-			string str2 = "";
-			string str3 = "";
-			string str4 = "";
-			string str5 = "";
-			string str6 = "";
-			double num, num2;
+			string snaps = "";
+			string tries = "";
+			string state = "";
+			string snap = "";
+			double lastSnap, snapNumber;
 			try
 			{
 				Other.Sound(System.IO.Path.Combine(b4pdir, "myturn.wav"));
 				System.Threading.Thread.Sleep(2100);
-				str = rnd.Next(1, 6).ToString(cul);
-				str6 = "1";
-				num = str == "" ? 0 : Convert.ToDouble(str, cul);
-				num2 = Convert.ToDouble(str6, cul);
-				while (num2 <= num)
+				snaps = rnd.Next(1, 6).ToString(cul);
+				snap = "1";
+				lastSnap = snaps == "" ? 0 : Convert.ToDouble(snaps, cul);
+				snapNumber = Convert.ToDouble(snap, cul);
+				while (snapNumber <= lastSnap)
 				{
 					Other.Sound(System.IO.Path.Combine(b4pdir, "snap.wav"));
-					System.Threading.Thread.Sleep((int)(100 * rnd.Next(1, 11)));
+					System.Threading.Thread.Sleep(100 * rnd.Next(1, 11));
 					System.Windows.Forms.Application.DoEvents();
-					str6 = ((num2 = num2 + 1)).ToString(cul);
+					snap = ((snapNumber = snapNumber + 1)).ToString(cul);
 				}
-				str2 = "0";
+				tries = "0";
 				do
 				{
 					var__main_pliars = rnd.Next(0, 15).ToString(cul);
-					str2 = ((str2 == "" ? 0 : Convert.ToDouble(str2, cul)) + 1).ToString(cul);
-					if (LCompareEqual(str2, "10"))
+					tries = ((tries == "" ? 0 : Convert.ToDouble(tries, cul)) + 1).ToString(cul);
+					if (LCompareEqual(tries, "10"))
 					{
 						__main_lfltr();
 						return "";
 					}
 					System.Windows.Forms.Application.DoEvents();
 				}
-				while (LCompareEqual((str5 = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : str5, "0"));
+				while (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "0"));
 				System.Threading.Thread.Sleep(200);
-				string local2 = str4 = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))];
-				if (LCompareEqual(local2 == null ? "" : str4, "2"))
+				if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "2"))
 				{
 					__main_pacgame_over();
 					return "";
 				}
-				string local = str3 = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))];
-				if (LCompareEqual(local == null ? "" : str3, "1"))
+				if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "1"))
 				{
 					__main_make_hole();
 					return "";
@@ -1465,15 +1439,15 @@ namespace Dbasic
 		
 		private string __updater_pathonly(string var__updater_f)
 		{
-			string str = "";
+			string index = "";
 			try
 			{
-				str = (var__updater_f.Length - 1).ToString(cul);
-				while (!(var__updater_f[(int)(str == "" ? 0 : Convert.ToDouble(str, cul))].ToString(cul) == System.IO.Path.DirectorySeparatorChar.ToString()))
+				index = (var__updater_f.Length - 1).ToString(cul);
+				while (!(var__updater_f[(int)(index == "" ? 0 : Convert.ToDouble(index, cul))].ToString(cul) == System.IO.Path.DirectorySeparatorChar.ToString()))
 				{
-					str = ((str == "" ? 0 : Convert.ToDouble(str, cul)) - 1).ToString(cul);
+					index = ((index == "" ? 0 : Convert.ToDouble(index, cul)) - 1).ToString(cul);
 				}
-				return Other.SubString(var__updater_f, 0, (int)(str == "" ? 0 : Convert.ToDouble(str, cul)));
+				return Other.SubString(var__updater_f, 0, (int)(index == "" ? 0 : Convert.ToDouble(index, cul)));
 			}
 			catch (Exception ex)
 			{
@@ -1520,7 +1494,7 @@ namespace Dbasic
 					((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SaySync("speech settings menu, select from: 1, select a new voice, 2, change speech rate, 3, save and exit, or 4, cancel.");
 					return "";
 				}
-				double local3, local5;
+				double lastVoice, voiceNumber;
 				if (LCompareEqual(var__io_seing, "1"))
 				{
 					if ((var__io_j == "" ? 0 : Convert.ToDouble(var__io_j, cul)) > 3 || (var__io_j == "" ? 0 : Convert.ToDouble(var__io_j, cul)) < 1)
@@ -1563,9 +1537,9 @@ namespace Dbasic
 						var__io_input = "true";
 						((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SaySync("Select from one of " + ((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voices.ToString(cul) + " voices.");
 						strDlTemp = "0";
-						local3 = ((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voices - 1;
-						local5 = Convert.ToDouble(strDlTemp, cul);
-						while (local5 <= local3)
+						lastVoice = ((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voices - 1;
+						voiceNumber = Convert.ToDouble(strDlTemp, cul);
+						while (voiceNumber <= lastVoice)
 						{
 							System.Windows.Forms.Application.DoEvents();
 							if (((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Text.Length > 0)
@@ -1580,7 +1554,7 @@ namespace Dbasic
 							{
 								return "";
 							}
-							strDlTemp = ((local5 = local5 + 1)).ToString(cul);
+							strDlTemp = ((voiceNumber = voiceNumber + 1)).ToString(cul);
 						}
 						((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voice = (int)(var__io_ov == "" ? 0 : Convert.ToDouble(var__io_ov, cul));
 						((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).SaySync("please select by number, or press space to cancel.");
@@ -2076,36 +2050,31 @@ namespace Dbasic
 		
 		private string __main_lfltr()
 		{
-			string str = "";
-			string str2 = "";
-			string str3 = "";
-			string str4 = "";
-			double num, num2;
+			string state = "";
+			string tooth = "";
+			double lastTooth, toothNumber;
 			try
 			{
-				str4 = "0";
-				num = 14;
-				num2 = Convert.ToDouble(str4, cul);
-				while (num2 <= num)
+				tooth = "0";
+				lastTooth = 14;
+				toothNumber = Convert.ToDouble(tooth, cul);
+				while (toothNumber <= lastTooth)
 				{
-					string local2 = str = ((string[])var__main_teeth)[(int)(str4 == "" ? 0 : Convert.ToDouble(str4, cul))];
-					if (!LCompareEqual(local2 == null ? "" : str, "0"))
+					if (!LCompareEqual((state = ((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))]) == null ? "" : state, "0"))
 					{
-						string local = str2 = ((string[])var__main_teeth)[(int)(str4 == "" ? 0 : Convert.ToDouble(str4, cul))];
-						if (LCompareEqual(local == null ? "" : str2, "1"))
+						if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))]) == null ? "" : state, "1"))
 						{
-							var__main_pliars = str4;
+							var__main_pliars = tooth;
 							__main_make_hole();
 							return "";
 						}
-						string local3 = str3 = ((string[])var__main_teeth)[(int)(str4 == "" ? 0 : Convert.ToDouble(str4, cul))];
-						if (LCompareEqual(local3 == null ? "" : str3, "2"))
+						if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))]) == null ? "" : state, "2"))
 						{
 							__main_game_over();
 							return "";
 						}
 					}
-					str4 = ((num2 = num2 + 1)).ToString(cul);
+					tooth = ((toothNumber = toothNumber + 1)).ToString(cul);
 				}
 				return "";
 			}
@@ -2211,27 +2180,22 @@ namespace Dbasic
 		
 		private string __main_presses(string var__main_p)
 		{
-			string str = "";
-			string str2 = "";
-			string str3 = "";
+			string state = "";
 			try
 			{
 				if (LCompareEqual(var__main_p, " "))
 				{
-					string local2 = str2 = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))];
-					if (LCompareEqual(local2 == null ? "" : str2, "2"))
+					if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "2"))
 					{
 						__main_game_over();
 						return "";
 					}
-					string local = str3 = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))];
-					if (LCompareEqual(local == null ? "" : str3, "1"))
+					if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "1"))
 					{
 						__main_make_hole();
 						return "";
 					}
-					string local3 = str = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))];
-					if (LCompareEqual(local3 == null ? "" : str, "0"))
+					if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "0"))
 					{
 						__main_nothing();
 						return "";
@@ -2266,11 +2230,10 @@ namespace Dbasic
 		
 		private string __updater_showfeatures()
 		{
-			string str = "";
+			string changes = "";
 			try
 			{
-				string local = str = ((string[])var__updater_temp)[3];
-				__updater_updates.Text = local == null ? "" : str;
+				__updater_updates.Text = (changes = ((string[])var__updater_temp)[3]) == null ? "" : changes;
 				__updater_features.show();
 				return "";
 			}
@@ -2336,35 +2299,33 @@ namespace Dbasic
 		
 		private string __main_directions_yes_no(string var__main_dyn)
 		{
-			string str = "";
+			string answer = "";
 			try
 			{
-				str = var__main_dyn;
-				if (LCompareEqual(str, "yes"))
+				answer = var__main_dyn;
+				if (LCompareEqual(answer, "yes"))
 				{
 					__main_directions();
 					return "";
 				}
-				if (LCompareEqual(str, "no"))
+				if (LCompareEqual(answer, "no"))
 				{
-					string local = "__main_hk";
-					if (htControls[local] != null)
+					if (htControls["__main_hk"] != null)
 					{
-						CEnhancedObject.htShemotAzamim.Remove(htControls[local]);
+						CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
 					}
-					htControls[local] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
-					CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls[local]] = local;
-					CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls[local], local);
+					htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
+					CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls["__main_hk"]] = "__main_hk";
+					CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls["__main_hk"], "__main_hk");
 					if (!(cPPC.ToLower(cul) == "true"))
 					{
-						string local2 = "__main_desktop";
-						if (htControls[local2] != null)
+						if (htControls["__main_desktop"] != null)
 						{
-							CEnhancedObject.htShemotAzamim.Remove(htControls[local2]);
+							CEnhancedObject.htShemotAzamim.Remove(htControls["__main_desktop"]);
 						}
-						htControls[local2] = new ControlEvents.ControlEvents((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","io.first"));
-						CEnhancedObject.htShemotAzamim[(ControlEvents.ControlEvents)htControls[local2]] = local2;
-						CEnhancedObject.AddEventsForUnknownControls((ControlEvents.ControlEvents)htControls[local2], local2);
+						htControls["__main_desktop"] = new ControlEvents.ControlEvents((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","io.first"));
+						CEnhancedObject.htShemotAzamim[(ControlEvents.ControlEvents)htControls["__main_desktop"]] = "__main_desktop";
+						CEnhancedObject.AddEventsForUnknownControls((ControlEvents.ControlEvents)htControls["__main_desktop"], "__main_desktop");
 					}
 					__main_game_start();
 					return "";
@@ -2726,9 +2687,9 @@ namespace Dbasic
 		
 		private string __main_play_again(string var__main_again)
 		{
-			string str = "";
-			string str2 = "";
-			double num, num2;
+			string soreTooth = "";
+			string tooth = "";
+			double lastTooth, toothNumber;
 			try
 			{
 				if (LCompareEqual(var__main_again, "yes"))
@@ -2751,16 +2712,16 @@ namespace Dbasic
 					CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls["__main_hk"]] = "__main_hk";
 					CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls["__main_hk"], "__main_hk");
 					var__main_turn = "1";
-					str2 = "0";
-					num = 14;
-					num2 = Convert.ToDouble(str2, cul);
-					while (num2 <= num)
+					tooth = "0";
+					lastTooth = 14;
+					toothNumber = Convert.ToDouble(tooth, cul);
+					while (toothNumber <= lastTooth)
 					{
-						((string[])var__main_teeth)[(int)(str2 == "" ? 0 : Convert.ToDouble(str2, cul))] = "1";
-						str2 = ((num2 = num2 + 1)).ToString(cul);
+						((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))] = "1";
+						tooth = ((toothNumber = toothNumber + 1)).ToString(cul);
 					}
-					str = rnd.Next(0, 15).ToString(cul);
-					((string[])var__main_teeth)[(int)(str == "" ? 0 : Convert.ToDouble(str, cul))] = "2";
+					soreTooth = rnd.Next(0, 15).ToString(cul);
+					((string[])var__main_teeth)[(int)(soreTooth == "" ? 0 : Convert.ToDouble(soreTooth, cul))] = "2";
 					var__main_holes = "0";
 					__main_game_start();
 					return "";
@@ -2885,14 +2846,9 @@ namespace Dbasic
 				}
 				System.IO.File.Delete(System.IO.Path.Combine(b4pdir, var__updater_upd));
 				var__updater_temp = strDlTemp4.Split("\r\n".ToCharArray());
-				string local2 = var__updater_pversion;
-				string local = (string)(strDlTemp2 = ((string[])var__updater_temp)[0]);
-				if (!CompareEqual(local2, local == null ? "" : strDlTemp2))
+				if (!CompareEqual(var__updater_pversion, (strDlTemp2 = ((string[])var__updater_temp)[0]) == null ? "" : strDlTemp2))
 				{
-					string local3 = var__updater_myappname;
-					string local4 = " version ";
-					string local5 = (string)(strDlTemp3 = ((string[])var__updater_temp)[0]);
-					strDlTemp = Convert.ToString((int)System.Windows.Forms.MessageBox.Show(local3 + local4 + (local5 == null ? "" : strDlTemp3) + " is now available! Would you like to read the changes and enhancements?", "Updater", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+					strDlTemp = Convert.ToString((int)System.Windows.Forms.MessageBox.Show(var__updater_myappname + " version " + ((strDlTemp3 = ((string[])var__updater_temp)[0]) == null ? "" : strDlTemp3) + " is now available! Would you like to read the changes and enhancements?", "Updater", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 					if (LCompareEqual(strDlTemp, "6"))
 					{
 						__updater_showfeatures();
