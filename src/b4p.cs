@@ -391,8 +391,8 @@ namespace Dbasic
 			__emailer_textbox2.Top = 135;
 			__emailer_textbox1.Width = 300;
 			__emailer_textbox2.Width = 300;
-			__emailer_textbox1.multiline = Convert.ToBoolean("true".ToLower(cul));
-			__emailer_textbox2.multiline = Convert.ToBoolean("true".ToLower(cul));
+			__emailer_textbox1.multiline = true;
+			__emailer_textbox2.multiline = true;
 			__emailer_textbox1.Text = "Type in a message that you want RenraDex to see then activate the SEND option with the right soft-key or from the MenuBar on your unit. Don't forget to include an email address or phone number where we can reach you if you are asking us a question. The message can be as long as you like. To cancel, press the Left Soft-key, or select it from the MenuBar from your unit and activate it. To get back to this message, press TAB or Control+TAB.";
 			if (htControls["__emailer_bw"] != null)
 			{
@@ -423,7 +423,7 @@ namespace Dbasic
 			var__io_k = "0";
 			Dbasic.EnhancedControls.CEnhancedTimer CEnhancedTimer1 = new Dbasic.EnhancedControls.CEnhancedTimer(this);
 			CEnhancedTimer1.name = "_" + Dbasic.Other.FixRuntimeControlName("go","io").ToLower(cul);
-			CEnhancedTimer1.Enabled = Convert.ToBoolean("false".ToLower(cul));
+			CEnhancedTimer1.Enabled = false;
 			htControls.Remove(CEnhancedTimer1.name);
 			htControls.Add(CEnhancedTimer1.name, CEnhancedTimer1);
 			CEnhancedTimer1.AddEvents();
@@ -469,10 +469,10 @@ namespace Dbasic
 			htControls.Remove(CEnhancedTextBox2.name);
 			htControls.Add(CEnhancedTextBox2.name, CEnhancedTextBox2);
 			CEnhancedTextBox2.AddEvents();
-			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).multiline = Convert.ToBoolean("true".ToLower(cul));
-			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).multiline = Convert.ToBoolean("true".ToLower(cul));
-			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Visible = Convert.ToBoolean("false".ToLower(cul));
-			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = Convert.ToBoolean("false".ToLower(cul));
+			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).multiline = true;
+			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).multiline = true;
+			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Visible = false;
+			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = false;
 			string strControlName3 = "_io_form1".ToLower(cul);
 			Dbasic.EnhancedControls.CEnhancedLabel CEnhancedLabel1 = new Dbasic.EnhancedControls.CEnhancedLabel(this);
 			CEnhancedLabel1.name = "_" + Dbasic.Other.FixRuntimeControlName("label1","io").ToLower(cul);
@@ -499,12 +499,12 @@ namespace Dbasic
 			((System.Windows.Forms.Control)(htControls["_" + strControlName4])).Controls.Add(CEnhancedLabel2);
 			htControls.Remove(CEnhancedLabel2.name);
 			htControls.Add(CEnhancedLabel2.name, CEnhancedLabel2);
-			((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Visible = Convert.ToBoolean("false".ToLower(cul));
-			((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Visible = Convert.ToBoolean("false".ToLower(cul));
-			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
-			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
-			((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
-			((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
+			((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Visible = false;
+			((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Visible = false;
+			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = false;
+			((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = false;
+			((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Enabled = false;
+			((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Enabled = false;
 			AddRuntimeEvent("_" + Dbasic.Other.FixRuntimeControlName("first","io"), "keypress", "_" + Dbasic.Other.FixRuntimeControlName("mykey","io"));
 			AddRuntimeEvent("_" + Dbasic.Other.FixRuntimeControlName("second","io"), "keypress", "_" + Dbasic.Other.FixRuntimeControlName("mykey","io"));
 			if (htControls["__io_thisform"] != null)
@@ -531,7 +531,7 @@ namespace Dbasic
 			htControls["__io_closeprogram"] = __io_closeprogram;
 			CEnhancedObject.htShemotAzamim[__io_closeprogram] = "__io_closeprogram";
 			__io_closeprogram.Click += new System.EventHandler(this.CEnhancedObject.MetapelEruim);
-			__io_closeprogram.NewMenuItem("Close",Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
+			__io_closeprogram.NewMenuItem("Close",true,false,false,true);
 			__io_mm.AddMenuItem(__io_closeprogram.ControlRef);
 			if (htControls["__io_mi2"] != null)
 			{
@@ -540,7 +540,7 @@ namespace Dbasic
 			__io_mi2 = new MainMenu.MenuItem();
 			htControls["__io_mi2"] = __io_mi2;
 			CEnhancedObject.htShemotAzamim[__io_mi2] = "__io_mi2";
-			__io_mi2.NewMenuItem("Options",Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)));
+			__io_mi2.NewMenuItem("Options",true,false,false,false);
 			if (htControls["__io_sendmessage"] != null)
 			{
 				CEnhancedObject.htShemotAzamim.Remove(htControls["__io_sendmessage"]);
@@ -549,7 +549,7 @@ namespace Dbasic
 			htControls["__io_sendmessage"] = __io_sendmessage;
 			CEnhancedObject.htShemotAzamim[__io_sendmessage] = "__io_sendmessage";
 			__io_sendmessage.Click += new System.EventHandler(this.CEnhancedObject.MetapelEruim);
-			__io_sendmessage.NewMenuItem("Send Message to RenraDex",Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
+			__io_sendmessage.NewMenuItem("Send Message to RenraDex",true,false,false,true);
 			__io_mi2.AddMenuItem(__io_sendmessage.ControlRef);
 			if (htControls["__io_checkforupdates"] != null)
 			{
@@ -559,7 +559,7 @@ namespace Dbasic
 			htControls["__io_checkforupdates"] = __io_checkforupdates;
 			CEnhancedObject.htShemotAzamim[__io_checkforupdates] = "__io_checkforupdates";
 			__io_checkforupdates.Click += new System.EventHandler(this.CEnhancedObject.MetapelEruim);
-			__io_checkforupdates.NewMenuItem("Check for Updates",Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
+			__io_checkforupdates.NewMenuItem("Check for Updates",true,false,false,true);
 			__io_mi2.AddMenuItem(__io_checkforupdates.ControlRef);
 			if (htControls["__io_checkforannouncements"] != null)
 			{
@@ -569,7 +569,7 @@ namespace Dbasic
 			htControls["__io_checkforannouncements"] = __io_checkforannouncements;
 			CEnhancedObject.htShemotAzamim[__io_checkforannouncements] = "__io_checkforannouncements";
 			__io_checkforannouncements.Click += new System.EventHandler(this.CEnhancedObject.MetapelEruim);
-			__io_checkforannouncements.NewMenuItem("Check for Announcements",Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
+			__io_checkforannouncements.NewMenuItem("Check for Announcements",true,false,false,true);
 			__io_mi2.AddMenuItem(__io_checkforannouncements.ControlRef);
 			__io_mm.AddMenuItem(__io_mi2.ControlRef);
 			__io_mm.AddMainMenu((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("io","Form1"));
@@ -609,7 +609,7 @@ namespace Dbasic
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
 				}
-				htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
+				htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),true,false,true);
 				CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls["__main_hk"]] = "__main_hk";
 				CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls["__main_hk"], "__main_hk");
 				htControls["__main_desktop"] = new ControlEvents.ControlEvents((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","io.first"));
@@ -629,7 +629,7 @@ namespace Dbasic
 		{
 			try
 			{
-				((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
+				((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = false;
 				var__io_input = "true";
 				var__io_cls = var__io_c;
 				return "";
@@ -898,7 +898,7 @@ namespace Dbasic
 				__main_speaker = new hssNET.Speaker();
 				htControls["__main_speaker"] = __main_speaker;
 				CEnhancedObject.htShemotAzamim[__main_speaker] = "__main_speaker";
-				__main_speaker.open((uint)44100, (uint)8, Convert.ToBoolean("true".ToLower(cul)), (uint)0, (uint)16);
+				__main_speaker.open((uint)44100, (uint)8, true, (uint)0, (uint)16);
 				if (htControls["__main_breathes"] != null)
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_breathes"]);
@@ -1021,7 +1021,7 @@ namespace Dbasic
 					__emailer_textbox1.Text = "Please enter your first and last name, then activate the SEND option again.";
 					var__emailer_usertext = __emailer_textbox2.Text;
 					__emailer_textbox2.Text = "";
-					__emailer_textbox2.multiline = Convert.ToBoolean("false".ToLower(cul));
+					__emailer_textbox2.multiline = false;
 					__emailer_textbox1.Focus();
 					return "";
 				}
@@ -1043,7 +1043,7 @@ namespace Dbasic
 					var__emailer_cm = "false";
 					var__emailer_usertext = __emailer_textbox2.Text;
 				}
-				__emailer_textbox2.multiline = Convert.ToBoolean("true".ToLower(cul));
+				__emailer_textbox2.multiline = true;
 				__emailer_textbox1.Text = "Type in a message that you want RenraDex to see then activate the SEND option with the right soft-key or from the MenuBar on your unit. Don't forget to include an email address or phone number where we can reach you if you are asking us a question. The message can be as long as you like. To cancel, press the Left Soft-key, or select it from the MenuBar from your unit and activate it. To get back to this message, press TAB or Control+TAB.";
 				htStreams.Add("_emailer_c", new Dbasic.CStreamWriter(System.IO.Path.Combine(b4pdir, "m.txt"), true, System.Text.Encoding.ASCII));
 				dateFormat = "dddd, mmmm dd, yyyy".ToLower(cul).Replace("m","M");
@@ -1290,7 +1290,7 @@ namespace Dbasic
 				var__io_letters = "false";
 				__main_speaker.stopSounds();
 				__main_breathec.Value = __main_speaker.channel((int)(double)__main_speaker.playSound(__main_breathes.Value()));
-				__main_breathec.LoopChannel = Convert.ToBoolean("true".ToLower(cul));
+				__main_breathec.LoopChannel = true;
 				if (CompareEqual(var__main_turn, var__main_pac))
 				{
 					__main_pac_play();
@@ -1342,7 +1342,7 @@ namespace Dbasic
 		{
 			try
 			{
-				((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
+				((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = false;
 				var__io_k = "2";
 				var__io_input = "true";
 				var__io_cls = var__io_c;
@@ -1660,20 +1660,20 @@ namespace Dbasic
 						((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Interval = (int)((var__io_i == "" ? 0 : Convert.ToDouble(var__io_i, cul)) * 1000);
 						if (((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled)
 						{
-							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
-							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = Convert.ToBoolean("true".ToLower(cul));
-							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
+							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = true;
+							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = true;
+							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = false;
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Text = var__io_c;
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Focus();
 							var__io_cls1 = var__io_cc;
-							((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
+							((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = true;
 							return "";
 						}
 					}
-					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
-					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Visible = Convert.ToBoolean("true".ToLower(cul));
-					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = Convert.ToBoolean("false".ToLower(cul));
-					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
+					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = true;
+					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Visible = true;
+					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = false;
+					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = false;
 					if (cPPC.ToLower(cul) == "true")
 					{
 						((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Text = var__io_c;
@@ -1681,7 +1681,7 @@ namespace Dbasic
 					var__io_cls1 = var__io_cc;
 					if (cPPC.ToLower(cul) == "true")
 					{
-						((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
+						((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = true;
 					}
 					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Focus();
 					intDlTemp =1;
@@ -2136,18 +2136,18 @@ namespace Dbasic
 					{
 						if (((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled)
 						{
-							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
-							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = Convert.ToBoolean("true".ToLower(cul));
-							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
+							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = true;
+							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = true;
+							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = false;
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Text = var__io_c;
 							((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Focus();
 							return "";
 						}
 					}
-					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
-					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Visible = Convert.ToBoolean("true".ToLower(cul));
-					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = Convert.ToBoolean("false".ToLower(cul));
-					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
+					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Enabled = true;
+					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Visible = true;
+					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Visible = false;
+					((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_second"])).Enabled = false;
 					if (cPPC.ToLower(cul) == "true")
 					{
 						((Dbasic.EnhancedControls.CEnhancedTextBox)(htControls["__io_first"])).Text = var__io_c;
@@ -2248,7 +2248,7 @@ namespace Dbasic
 		{
 			try
 			{
-				((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
+				((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = false;
 				if (LCompareEqual(var__io_cls1, ""))
 				{
 					return "";
@@ -2314,7 +2314,7 @@ namespace Dbasic
 					{
 						CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
 					}
-					htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
+					htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),true,false,true);
 					CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls["__main_hk"]] = "__main_hk";
 					CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls["__main_hk"], "__main_hk");
 					if (!(cPPC.ToLower(cul) == "true"))
@@ -2708,7 +2708,7 @@ namespace Dbasic
 					{
 						CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
 					}
-					htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),Convert.ToBoolean("true".ToLower(cul)),Convert.ToBoolean("false".ToLower(cul)),Convert.ToBoolean("true".ToLower(cul)));
+					htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),true,false,true);
 					CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls["__main_hk"]] = "__main_hk";
 					CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls["__main_hk"], "__main_hk");
 					var__main_turn = "1";
@@ -2898,11 +2898,11 @@ namespace Dbasic
 				}
 				if (((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Enabled)
 				{
-					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
-					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Visible = Convert.ToBoolean("true".ToLower(cul));
+					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Enabled = true;
+					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Visible = true;
 					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Text = var__io_t;
-					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Visible = Convert.ToBoolean("false".ToLower(cul));
-					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
+					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Visible = false;
+					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Enabled = true;
 					((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Focus();
 					if (LCompareEqual(var__io_i, "0") || LCompareEqual(var__io_c, ""))
 					{
@@ -2910,14 +2910,14 @@ namespace Dbasic
 					}
 					((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Interval = (int)((var__io_i == "" ? 0 : Convert.ToDouble(var__io_i, cul)) * 1000);
 					var__io_cls1 = var__io_c;
-					((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
+					((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = true;
 					return "";
 				}
-				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
-				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Visible = Convert.ToBoolean("true".ToLower(cul));
+				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Enabled = true;
+				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Visible = true;
 				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Text = var__io_t;
-				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Visible = Convert.ToBoolean("false".ToLower(cul));
-				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Enabled = Convert.ToBoolean("false".ToLower(cul));
+				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Visible = false;
+				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label2"])).Enabled = false;
 				((Dbasic.EnhancedControls.CEnhancedLabel)(htControls["__io_label1"])).Focus();
 				if (LCompareEqual(var__io_i, "0") || LCompareEqual(var__io_c, ""))
 				{
@@ -2925,7 +2925,7 @@ namespace Dbasic
 				}
 				var__io_cls1 = var__io_c;
 				((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Interval = (int)((var__io_i == "" ? 0 : Convert.ToDouble(var__io_i, cul)) * 1000);
-				((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = Convert.ToBoolean("true".ToLower(cul));
+				((Dbasic.EnhancedControls.CEnhancedTimer)(htControls["__io_go"])).Enabled = true;
 				return "";
 			}
 			catch (Exception ex)
