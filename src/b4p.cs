@@ -314,7 +314,7 @@ namespace Dbasic
 			foreach (System.Collections.DictionaryEntry entry in htControls)
 			{
 				object control = entry.Value;
-				if (control is Dbasic.EnhancedControls.CEnhancedForm && control != (object)mainForm)
+				if (control is Dbasic.EnhancedControls.CEnhancedForm && control != mainForm)
 				{
 					((Dbasic.EnhancedControls.CEnhancedForm)control).Close();
 				}
@@ -898,7 +898,7 @@ namespace Dbasic
 				__main_speaker = new hssNET.Speaker();
 				htControls["__main_speaker"] = __main_speaker;
 				CEnhancedObject.htShemotAzamim[__main_speaker] = "__main_speaker";
-				__main_speaker.open((uint)44100, (uint)8, true, (uint)0, (uint)16);
+				__main_speaker.open(44100, 8, true, 0, 16);
 				if (htControls["__main_breathes"] != null)
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_breathes"]);
@@ -1266,9 +1266,9 @@ namespace Dbasic
 				{
 					((System.IDisposable)(htControls["__main_hk"])).Dispose();
 				}
-				if (htControls["__main_desktop"] != null && htControls["__main_desktop"] != null)
+				if (htControls["__main_desktop"] != null && htControls["__main_desktop"] is System.IDisposable)
 				{
-					((System.IDisposable)((ControlEvents.ControlEvents)(htControls["__main_desktop"]))).Dispose();
+					((System.IDisposable)(htControls["__main_desktop"])).Dispose();
 				}
 				__main_speaker.stopSounds();
 				var__io_letters = "true";
@@ -1289,7 +1289,7 @@ namespace Dbasic
 			{
 				var__io_letters = "false";
 				__main_speaker.stopSounds();
-				__main_breathec.Value = __main_speaker.channel((int)(double)__main_speaker.playSound(__main_breathes.Value()));
+				__main_breathec.Value = __main_speaker.channel(__main_speaker.playSound(__main_breathes.Value()));
 				__main_breathec.LoopChannel = true;
 				if (CompareEqual(var__main_turn, var__main_pac))
 				{
@@ -1931,7 +1931,7 @@ namespace Dbasic
 					return "";
 				}
 				__emailer_textbox2.Text = __emailer_textbox2.Text + var__emailer_key;
-				__emailer_textbox2.SelectionStart = (int)Convert.ToDouble(__emailer_textbox2.Text.Length);
+				__emailer_textbox2.SelectionStart = __emailer_textbox2.Text.Length;
 				__emailer_textbox2.Focus();
 				__emailer_textbox1.handled = true;
 				return "";
@@ -1969,9 +1969,9 @@ namespace Dbasic
 				{
 					((System.IDisposable)(htControls["__main_hk"])).Dispose();
 				}
-				if (htControls["__main_desktop"] != null && htControls["__main_desktop"] != null)
+				if (htControls["__main_desktop"] != null && htControls["__main_desktop"] is System.IDisposable)
 				{
-					((System.IDisposable)((ControlEvents.ControlEvents)(htControls["__main_desktop"]))).Dispose();
+					((System.IDisposable)(htControls["__main_desktop"])).Dispose();
 				}
 				__main_speaker.stopSounds();
 				__main_wv.PlaySync(b4pdir + @"\scream.wav");
@@ -2375,9 +2375,9 @@ namespace Dbasic
 						{
 							System.Windows.Forms.MessageBox.Show("The uppdate wasn't installed. It will try again when you restart the program.", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 							intDlTemp =3;
-							if (__updater_dzip != null && (object)__updater_dzip is System.IDisposable)
+							if (__updater_dzip != null && __updater_dzip is System.IDisposable)
 							{
-								((System.IDisposable)(object)(__updater_dzip)).Dispose();
+								((System.IDisposable)(__updater_dzip)).Dispose();
 							}
 							return "";
 						}
@@ -2617,9 +2617,9 @@ namespace Dbasic
 				{
 					((System.IDisposable)(htControls["__main_hk"])).Dispose();
 				}
-				if (htControls["__main_desktop"] != null && htControls["__main_desktop"] != null)
+				if (htControls["__main_desktop"] != null && htControls["__main_desktop"] is System.IDisposable)
 				{
-					((System.IDisposable)((ControlEvents.ControlEvents)(htControls["__main_desktop"]))).Dispose();
+					((System.IDisposable)(htControls["__main_desktop"])).Dispose();
 				}
 				__main_speaker.stopSounds();
 				__main_wv.PlaySync(b4pdir + @"\scream.wav");
