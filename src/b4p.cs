@@ -193,9 +193,9 @@ namespace Dbasic
 		
 		private ControlEvents.ControlEvents __io_thisform;
 		
-		private object var__updater_temp;
+		private string[] var__updater_temp;
 		
-		private object var__main_teeth;
+		private string[] var__main_teeth;
 		
 		public static System.Globalization.CultureInfo cul = new System.Globalization.CultureInfo("en-US", false);
 		
@@ -920,11 +920,11 @@ namespace Dbasic
 				toothNumber = Convert.ToDouble(tooth, cul);
 				while (toothNumber <= lastTooth)
 				{
-					((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))] = "1";
+					var__main_teeth[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))] = "1";
 					tooth = ((toothNumber = toothNumber + 1)).ToString(cul);
 				}
 				soreTooth = rnd.Next(0, 15).ToString(cul);
-				((string[])var__main_teeth)[(int)(soreTooth == "" ? 0 : Convert.ToDouble(soreTooth, cul))] = "2";
+				var__main_teeth[(int)(soreTooth == "" ? 0 : Convert.ToDouble(soreTooth, cul))] = "2";
 				__main_how_many();
 				return "";
 			}
@@ -1237,14 +1237,14 @@ namespace Dbasic
 					}
 					System.Windows.Forms.Application.DoEvents();
 				}
-				while (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "0"));
+				while (LCompareEqual((state = var__main_teeth[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "0"));
 				System.Threading.Thread.Sleep(200);
-				if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "2"))
+				if (LCompareEqual((state = var__main_teeth[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "2"))
 				{
 					__main_pacgame_over();
 					return "";
 				}
-				if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "1"))
+				if (LCompareEqual((state = var__main_teeth[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "1"))
 				{
 					__main_make_hole();
 					return "";
@@ -1418,7 +1418,7 @@ namespace Dbasic
 			try
 			{
 				var__main_holes = ((var__main_holes == "" ? 0 : Convert.ToDouble(var__main_holes, cul)) + 1).ToString(cul);
-				((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))] = "0";
+				var__main_teeth[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))] = "0";
 				__main_wv.PlaySync(b4pdir + @"\pop.wav");
 				if (LCompareEqual(var__main_holes, "14"))
 				{
@@ -2060,15 +2060,15 @@ namespace Dbasic
 				toothNumber = Convert.ToDouble(tooth, cul);
 				while (toothNumber <= lastTooth)
 				{
-					if (!LCompareEqual((state = ((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))]) == null ? "" : state, "0"))
+					if (!LCompareEqual((state = var__main_teeth[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))]) == null ? "" : state, "0"))
 					{
-						if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))]) == null ? "" : state, "1"))
+						if (LCompareEqual((state = var__main_teeth[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))]) == null ? "" : state, "1"))
 						{
 							var__main_pliars = tooth;
 							__main_make_hole();
 							return "";
 						}
-						if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))]) == null ? "" : state, "2"))
+						if (LCompareEqual((state = var__main_teeth[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))]) == null ? "" : state, "2"))
 						{
 							__main_game_over();
 							return "";
@@ -2185,17 +2185,17 @@ namespace Dbasic
 			{
 				if (LCompareEqual(var__main_p, " "))
 				{
-					if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "2"))
+					if (LCompareEqual((state = var__main_teeth[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "2"))
 					{
 						__main_game_over();
 						return "";
 					}
-					if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "1"))
+					if (LCompareEqual((state = var__main_teeth[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "1"))
 					{
 						__main_make_hole();
 						return "";
 					}
-					if (LCompareEqual((state = ((string[])var__main_teeth)[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "0"))
+					if (LCompareEqual((state = var__main_teeth[(int)(var__main_pliars == "" ? 0 : Convert.ToDouble(var__main_pliars, cul))]) == null ? "" : state, "0"))
 					{
 						__main_nothing();
 						return "";
@@ -2233,7 +2233,7 @@ namespace Dbasic
 			string changes = "";
 			try
 			{
-				__updater_updates.Text = (changes = ((string[])var__updater_temp)[3]) == null ? "" : changes;
+				__updater_updates.Text = (changes = var__updater_temp[3]) == null ? "" : changes;
 				__updater_features.show();
 				return "";
 			}
@@ -2388,7 +2388,7 @@ namespace Dbasic
 					{
 						err__updater_getdown = 0;
 						System.IO.File.Delete(strDlTemp);
-						__emailer_softwaremessage(((strDlTemp3 = ((string[])var__updater_temp)[1]) == null ? "" : strDlTemp3) + " is reported as corrupted.");
+						__emailer_softwaremessage(((strDlTemp3 = var__updater_temp[1]) == null ? "" : strDlTemp3) + " is reported as corrupted.");
 						System.Windows.Forms.MessageBox.Show("The file that was downloaded is corrupted and has been reported to RenraDex. The program will continue after you push OK.", "Update Unsuccessful", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 						return "";
 					}
@@ -2407,17 +2407,17 @@ namespace Dbasic
 					}
 					intDlTemp =1;
 				}
-				strDlTemp = __updater_localpath((strDlTemp2 = ((string[])var__updater_temp)[2]) == null ? "" : strDlTemp2);
+				strDlTemp = __updater_localpath((strDlTemp2 = var__updater_temp[2]) == null ? "" : strDlTemp2);
 				if (strDlTemp == null)
 				{
 					System.Windows.Forms.MessageBox.Show("The uppdate wasn't installed. It will try again when you restart the program.", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 					return "";
 				}
 				__updater_files.Open("RenraDex.example", "<updater-user>", "<updater-password>");
-				__updater_files.GetFile((strDlTemp6 = ((string[])var__updater_temp)[1]) == null ? "" : strDlTemp6, strDlTemp);
+				__updater_files.GetFile((strDlTemp6 = var__updater_temp[1]) == null ? "" : strDlTemp6, strDlTemp);
 				__updater_files.Close();
-				strDlTemp5 = ((string[])var__updater_temp)[1];
-				strDlTemp9 = ((string[])var__updater_temp)[1];
+				strDlTemp5 = var__updater_temp[1];
+				strDlTemp9 = var__updater_temp[1];
 				if (Other.SubString(strDlTemp5 == null ? "" : strDlTemp5, (strDlTemp9 == null ? "" : strDlTemp9).Length - 3, 3) == "zip")
 				{
 					intDlTemp =2;
@@ -2717,11 +2717,11 @@ namespace Dbasic
 					toothNumber = Convert.ToDouble(tooth, cul);
 					while (toothNumber <= lastTooth)
 					{
-						((string[])var__main_teeth)[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))] = "1";
+						var__main_teeth[(int)(tooth == "" ? 0 : Convert.ToDouble(tooth, cul))] = "1";
 						tooth = ((toothNumber = toothNumber + 1)).ToString(cul);
 					}
 					soreTooth = rnd.Next(0, 15).ToString(cul);
-					((string[])var__main_teeth)[(int)(soreTooth == "" ? 0 : Convert.ToDouble(soreTooth, cul))] = "2";
+					var__main_teeth[(int)(soreTooth == "" ? 0 : Convert.ToDouble(soreTooth, cul))] = "2";
 					var__main_holes = "0";
 					__main_game_start();
 					return "";
@@ -2846,9 +2846,9 @@ namespace Dbasic
 				}
 				System.IO.File.Delete(System.IO.Path.Combine(b4pdir, var__updater_upd));
 				var__updater_temp = strDlTemp4.Split("\r\n".ToCharArray());
-				if (!CompareEqual(var__updater_pversion, (strDlTemp2 = ((string[])var__updater_temp)[0]) == null ? "" : strDlTemp2))
+				if (!CompareEqual(var__updater_pversion, (strDlTemp2 = var__updater_temp[0]) == null ? "" : strDlTemp2))
 				{
-					strDlTemp = Convert.ToString((int)System.Windows.Forms.MessageBox.Show(var__updater_myappname + " version " + ((strDlTemp3 = ((string[])var__updater_temp)[0]) == null ? "" : strDlTemp3) + " is now available! Would you like to read the changes and enhancements?", "Updater", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+					strDlTemp = Convert.ToString((int)System.Windows.Forms.MessageBox.Show(var__updater_myappname + " version " + ((strDlTemp3 = var__updater_temp[0]) == null ? "" : strDlTemp3) + " is now available! Would you like to read the changes and enhancements?", "Updater", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 					if (LCompareEqual(strDlTemp, "6"))
 					{
 						__updater_showfeatures();
