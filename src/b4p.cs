@@ -610,8 +610,8 @@ namespace Dbasic
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
 				}
 				htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),true,false,true);
-				CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls["__main_hk"]] = "__main_hk";
-				CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls["__main_hk"], "__main_hk");
+				CEnhancedObject.htShemotAzamim[htControls["__main_hk"]] = "__main_hk";
+				CEnhancedObject.AddEventsForUnknownControls(htControls["__main_hk"], "__main_hk");
 				htControls["__main_desktop"] = new ControlEvents.ControlEvents((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","io.first"));
 				CEnhancedObject.htShemotAzamim[htControls["__main_desktop"]] = "__main_desktop";
 				CEnhancedObject.AddEventsForUnknownControls(htControls["__main_desktop"], "__main_desktop");
@@ -1874,8 +1874,8 @@ namespace Dbasic
 						CEnhancedObject.htShemotAzamim.Remove(htControls["__io_spl"]);
 					}
 					htControls["__io_spl"] = new SpeechLibDesktop.SpeechLibDesktop();
-					CEnhancedObject.htShemotAzamim[(SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])] = "__io_spl";
-					CEnhancedObject.AddEventsForUnknownControls((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"]), "__io_spl");
+					CEnhancedObject.htShemotAzamim[htControls["__io_spl"]] = "__io_spl";
+					CEnhancedObject.AddEventsForUnknownControls(htControls["__io_spl"], "__io_spl");
 					var__io_speech = "false";
 					if (((SpeechLibDesktop.SpeechLibDesktop)(htControls["__io_spl"])).Voices == 1)
 					{
@@ -2315,8 +2315,8 @@ namespace Dbasic
 						CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
 					}
 					htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),true,false,true);
-					CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls["__main_hk"]] = "__main_hk";
-					CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls["__main_hk"], "__main_hk");
+					CEnhancedObject.htShemotAzamim[htControls["__main_hk"]] = "__main_hk";
+					CEnhancedObject.AddEventsForUnknownControls(htControls["__main_hk"], "__main_hk");
 					if (!(cPPC.ToLower(cul) == "true"))
 					{
 						if (htControls["__main_desktop"] != null)
@@ -2324,8 +2324,8 @@ namespace Dbasic
 							CEnhancedObject.htShemotAzamim.Remove(htControls["__main_desktop"]);
 						}
 						htControls["__main_desktop"] = new ControlEvents.ControlEvents((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","io.first"));
-						CEnhancedObject.htShemotAzamim[(ControlEvents.ControlEvents)htControls["__main_desktop"]] = "__main_desktop";
-						CEnhancedObject.AddEventsForUnknownControls((ControlEvents.ControlEvents)htControls["__main_desktop"], "__main_desktop");
+						CEnhancedObject.htShemotAzamim[htControls["__main_desktop"]] = "__main_desktop";
+						CEnhancedObject.AddEventsForUnknownControls(htControls["__main_desktop"], "__main_desktop");
 					}
 					__main_game_start();
 					return "";
@@ -2701,16 +2701,16 @@ namespace Dbasic
 							CEnhancedObject.htShemotAzamim.Remove(htControls["__main_desktop"]);
 						}
 						htControls["__main_desktop"] = new ControlEvents.ControlEvents((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","io.first"));
-						CEnhancedObject.htShemotAzamim[(ControlEvents.ControlEvents)htControls["__main_desktop"]] = "__main_desktop";
-						CEnhancedObject.AddEventsForUnknownControls((ControlEvents.ControlEvents)htControls["__main_desktop"], "__main_desktop");
+						CEnhancedObject.htShemotAzamim[htControls["__main_desktop"]] = "__main_desktop";
+						CEnhancedObject.AddEventsForUnknownControls(htControls["__main_desktop"], "__main_desktop");
 					}
 					if (htControls["__main_hk"] != null)
 					{
 						CEnhancedObject.htShemotAzamim.Remove(htControls["__main_hk"]);
 					}
 					htControls["__main_hk"] = new System.HardKeys((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","io.form1"),true,false,true);
-					CEnhancedObject.htShemotAzamim[(System.HardKeys)htControls["__main_hk"]] = "__main_hk";
-					CEnhancedObject.AddEventsForUnknownControls((System.HardKeys)htControls["__main_hk"], "__main_hk");
+					CEnhancedObject.htShemotAzamim[htControls["__main_hk"]] = "__main_hk";
+					CEnhancedObject.AddEventsForUnknownControls(htControls["__main_hk"], "__main_hk");
 					var__main_turn = "1";
 					tooth = "0";
 					lastTooth = 14;
